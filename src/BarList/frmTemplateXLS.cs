@@ -1,0 +1,558 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.Drawing;
+using System.Linq;
+using System.Net.Mime;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Excel = Microsoft.Office.Interop.Excel;
+using Microsoft.Office.Interop;
+
+namespace BarList
+{
+    public partial class frmTemplateXLS : Form
+    {
+        public frmTemplateXLS()
+        {
+            if (lang.Length > 0)
+            {
+                Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo(lang);
+            }
+
+            InitializeComponent();
+        }
+
+        public static Dictionary<string, string> LanguageKeys = null;
+        public static Dictionary<string, string> rptLanguageKeys = null;
+
+        frmPleaseWait msgForm;
+        BackgroundWorker bw;
+        public static string projectID = "";
+        public static string lang = "";
+        public static string user = "";
+        public static Dictionary<string, string> templateLookupDic = null;
+        public static string macAddress = "";
+        string pdfDir = @"C:\BarList\";
+        connection conn = new connection();
+        Boolean LogWriterFlag = true;
+
+        private void getMaxValueAndAssign(string query, TextBox tb)
+        {
+            try
+            {
+                conn.thisConnection.Open();
+                SQLiteDataAdapter adapter = new SQLiteDataAdapter(query, conn.thisConnection);
+                DataSet thisDs = new DataSet();
+
+                adapter.Fill(thisDs, "search");
+                conn.thisConnection.Close();
+                if (thisDs.Tables["search"].Rows.Count > 0)
+                {
+                    tb.Text = thisDs.Tables["search"].Rows[0]["maxvalue"].ToString();
+                }
+                else
+                {
+                    if (conn.thisConnection.State == ConnectionState.Open)
+                        conn.thisConnection.Close();
+                }
+            }
+            catch (Exception err)
+            {
+                if (conn.thisConnection.State == ConnectionState.Open)
+                    conn.thisConnection.Close();
+            }
+        }
+
+        private void Load_combo(string query, FlowLayoutPanel flowLayoutPanel, bool isLoadFromLang = true)
+        {
+            try
+            {
+                conn.thisConnection.Open();
+                SQLiteDataAdapter adapter = new SQLiteDataAdapter(query, conn.thisConnection);
+                adapter.SelectCommand.Parameters.AddWithValue("@projectID", projectID);
+                DataSet thisDs = new DataSet();
+
+                adapter.Fill(thisDs, "table");
+                if (thisDs.Tables[0].Rows.Count > 0)
+                {
+                    if (isLoadFromLang)
+                    {
+                        // Add select all tag
+                        CheckBox chk = new CheckBox();
+
+                        if (thisDs.Tables[0].Rows.Count > 1)
+                        {
+                            chk.Text = LanguageKeys["cbSelectAll"]; ;
+                            chk.Tag = flowLayoutPanel.Name;
+                            chk.Font = new Font("Microsoft Sans Serif", 10.25F, FontStyle.Regular);
+                            chk.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
+                            chk.ForeColor = System.Drawing.Color.Green;
+                            chk.AutoSize = true;
+                            flowLayoutPanel.Controls.Add(chk);
+                            chk.CheckedChanged += new EventHandler(checkchange);
+                        }
+
+                        //Add Items
+                        for (int i = 0; i < thisDs.Tables[0].Rows.Count; i++)
+                        {
+                            chk = new CheckBox();
+                            chk.Text = LanguageKeys[thisDs.Tables[0].Rows[i][1].ToString()].ToString().Trim();
+                            chk.Tag = thisDs.Tables[0].Rows[i]["id"];
+                            chk.Font = new Font("Microsoft Sans Serif", 10.25F, FontStyle.Regular);
+                            chk.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
+                            chk.ForeColor = System.Drawing.Color.Green;
+                            chk.AutoSize = true;
+                            flowLayoutPanel.Controls.Add(chk);
+                        }
+                    }
+                    thisDs.Dispose();
+                }
+
+
+                conn.thisConnection.Close();
+            }
+            catch (Exception err)
+            {
+                if (conn.thisConnection.State == ConnectionState.Open)
+                    conn.thisConnection.Close();
+            }
+        }
+
+        private void Load_column(string query, FlowLayoutPanel flowLayoutPanel)
+        {
+            try
+            {
+                string[] reportColumnsArr = null;
+                if (Properties.Settings.Default.reportColumns!=null && Properties.Settings.Default.reportColumns.ToString().Length>0){
+                reportColumnsArr = Properties.Settings.Default.reportColumns.ToString().Split(',');}
+
+                SQLiteCommand command = new SQLiteCommand();
+                command.Connection = conn.thisConnection;
+                command.CommandTimeout = 0;
+                command.CommandType = CommandType.Text;
+                command.CommandText = query;
+                command.Parameters.AddWithValue("@projectID", projectID);
+
+                conn.thisConnection.Open();
+                StringBuilder sb = new StringBuilder();
+                using (SQLiteDataReader sqlreader = command.ExecuteReader())
+                {
+                    try
+                    {
+                        //Add select all tag
+                        CheckBox chk = new CheckBox();
+                        if (sqlreader.FieldCount > 1)
+                        {
+                            chk.Text = LanguageKeys["cbSelectAll"]; ;
+                            chk.Tag = flowLayoutPanel.Name;
+                            chk.Font = new Font("Microsoft Sans Serif", 10.25F, FontStyle.Regular);
+                            chk.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
+                            chk.ForeColor = System.Drawing.Color.Green;
+                            chk.AutoSize = true;
+                            flowLayoutPanel.Controls.Add(chk);
+
+                            if (reportColumnsArr != null){
+                                if (reportColumnsArr.Length == sqlreader.FieldCount)
+                                    chk.Checked = true;
+                            }else
+                                chk.Checked = true;
+
+                            chk.CheckedChanged += new EventHandler(checkchange);
+                        }
+
+                        //Add Items
+                        for (int i = 1; i <= sqlreader.FieldCount; i++)
+                        {
+                            chk = new CheckBox();
+                            chk.Text = rptLanguageKeys[sqlreader.GetName(i-1)].ToString();
+                            chk.Tag = sqlreader.GetName(i-1);
+                            chk.Font = new Font("Microsoft Sans Serif", 10.25F, FontStyle.Regular);
+                            chk.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
+                            chk.ForeColor = System.Drawing.Color.Green;
+                            chk.AutoSize = true;
+
+                            if (reportColumnsArr != null)
+                            {
+                                if (reportColumnsArr.Contains(sqlreader.GetName(i - 1).ToString()))
+                                    chk.Checked = true;
+                                else chk.Checked = false;
+                            }
+                            else chk.Checked = true;
+
+                            flowLayoutPanel.Controls.Add(chk);
+                        }
+
+                        conn.thisConnection.Close();
+                    }
+                    catch (Exception err)
+                    {
+                        if (conn.thisConnection.State == ConnectionState.Open)
+                        {
+                            conn.thisConnection.Close();
+                        }
+                    }
+                }
+            }
+            catch (Exception err)
+            {
+                if (conn.thisConnection.State == ConnectionState.Open)
+                {
+                    conn.thisConnection.Close();
+                }
+            }
+        }
+
+        //Check / uncheck all items in group
+        void checkUncheck(FlowLayoutPanel flp, bool checkFlag)
+        {
+            foreach (Control control in flp.Controls)
+            {
+                CheckBox chk = control as CheckBox;
+                if (!chk.Tag.Equals("all"))
+                    chk.Checked = checkFlag;
+            }
+        }
+
+        //Do some changing
+        void checkchange(object sender, EventArgs e)
+        {
+            CheckBox chk = sender as CheckBox;
+
+            if (chk.Tag.Equals("flpStatus"))
+            {
+                checkUncheck(flpStatus, chk.Checked);
+            }
+            else if (chk.Tag.Equals("flpSiteConditions"))
+            {
+                checkUncheck(flpSiteConditions, chk.Checked);
+            }
+            else if (chk.Tag.Equals("flpWeather"))
+            {
+                checkUncheck(flpWeather, chk.Checked);
+            }
+            else if (chk.Tag.Equals("flpReportColumn"))
+            {
+                checkUncheck(flpReportColumn, chk.Checked);
+            }
+        }
+
+        private void getMaxMindate(string query)
+        {
+            try
+            {
+                conn.thisConnection.Open();
+                SQLiteDataAdapter adapter = new SQLiteDataAdapter(query, conn.thisConnection);
+                adapter.SelectCommand.Parameters.AddWithValue("@projectID", projectID);
+                DataSet thisDs = new DataSet();
+
+                adapter.Fill(thisDs, "search");
+                conn.thisConnection.Close();
+                if (thisDs.Tables["search"].Rows.Count > 0)
+                {
+                    dtpToDate.Value = new DateTime(int.Parse(thisDs.Tables["search"].Rows[0]["maxdate"].ToString().Split('-')[0].ToString()), int.Parse(thisDs.Tables["search"].Rows[0]["maxdate"].ToString().Split('-')[1].ToString()), int.Parse(thisDs.Tables["search"].Rows[0]["maxdate"].ToString().Split('-')[2].ToString()));
+                    dtpFromDate.Value = new DateTime(int.Parse(thisDs.Tables["search"].Rows[0]["mindate"].ToString().Split('-')[0].ToString()), int.Parse(thisDs.Tables["search"].Rows[0]["mindate"].ToString().Split('-')[1].ToString()), int.Parse(thisDs.Tables["search"].Rows[0]["mindate"].ToString().Split('-')[2].ToString()));
+
+                }
+                else
+                {
+                    if (conn.thisConnection.State == ConnectionState.Open)
+                        conn.thisConnection.Close();
+                    dtpFromDate.Value = new DateTime(DateTime.Now.Year, 1, 1);
+
+                    dtpToDate.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
+                }
+
+            }
+            catch (Exception err)
+            {
+                if (conn.thisConnection.State == ConnectionState.Open)
+                    conn.thisConnection.Close();
+                dtpToDate.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
+            }
+
+            dtpFromDate.Value = new DateTime(dtpToDate.Value.AddDays(-365).Year, dtpToDate.Value.AddDays(-365).Month, dtpToDate.Value.AddDays(-365).Day);
+        }
+
+        private void getProjectData(string projectID)
+        {
+            try
+            {
+                conn.thisConnection.Open();
+                SQLiteDataAdapter adapter = new SQLiteDataAdapter("select  id, projectNo,  projectName, contractor,  startDate from t_templates where id=@projectID", conn.thisConnection);
+                adapter.SelectCommand.Parameters.AddWithValue("@projectID", projectID);
+                DataSet thisDs = new DataSet();
+
+                adapter.Fill(thisDs, "search");
+                conn.thisConnection.Close();
+                if (thisDs.Tables["search"].Rows.Count > 0)
+                {
+                    txtProjectName.Text = thisDs.Tables["search"].Rows[0]["projectNo"].ToString() + " - " + thisDs.Tables["search"].Rows[0]["projectName"].ToString();
+                }
+                else
+                {
+                    if (conn.thisConnection.State == ConnectionState.Open)
+                        conn.thisConnection.Close();
+                }
+
+
+            }
+            catch (Exception err)
+            {
+                if (conn.thisConnection.State == ConnectionState.Open)
+                    conn.thisConnection.Close();
+            }
+        }
+
+        void closeAllGhost()
+        {
+            try
+            {
+                Process[] prs = Process.GetProcessesByName("excel");
+                foreach (Process prog in prs)
+                {
+                    prog.Kill();
+                }
+            }
+            catch (Exception err)
+            {
+                Console.Write(err.Message.ToString());
+            }
+        }
+
+        private Dictionary<string, string> getSelctedKeys(FlowLayoutPanel flp)
+        {
+            Dictionary<string, string> rtnDic = new Dictionary<string, string>();
+
+            foreach (Control control in flp.Controls)
+            {
+                CheckBox chk = control as CheckBox;
+                if (chk.Checked)
+                {
+                    if (chk.Tag.ToString().ToLower().StartsWith("flp"))
+                    {
+                        //ignore check all
+                    }
+                    else
+                    {
+                        rtnDic.Add(chk.Tag.ToString(), chk.Tag.ToString());
+                    }
+                }
+            }
+
+            return rtnDic;
+        }
+
+        private void frmTemplateXLS_Load(object sender, EventArgs e)
+        {
+            //Load Labels
+            try
+            {
+                lblNewProjectName.Text = LanguageKeys["lblNewProjectName"].ToString();
+                lbWeather.Text = LanguageKeys["lbWeather"].ToString();
+                lblSiteConditions.Text = LanguageKeys["lblSiteConditions"].ToString();
+                lblStatus.Text = LanguageKeys["lblStatus"].ToString();
+                lblFreeTxt.Text = LanguageKeys["lblFreeTxt"].ToString();
+                lblReportColumns.Text = LanguageKeys["lblReportColumns"].ToString();
+                lblFromToDate.Text = LanguageKeys["lblFromDate"].ToString();
+                lblToDate.Text = LanguageKeys["lblToDate"].ToString();
+                btnGenerateTemplateXLS.Text = LanguageKeys["btnGenerateTemplateXLS"].ToString();
+
+            }
+            catch
+            {
+
+            }
+
+            if (projectID.Equals(""))
+            {
+                MessageBox.Show(LanguageKeys["NoProjectSelected"], LanguageKeys["frmTemplates"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                txtProjectName.Focus();
+            }
+            else
+            {
+                getProjectData(projectID);
+
+                getMaxMindate("select  max(strftime( '%Y-%m-%d' , reportDate)) maxdate,  min(strftime( '%Y-%m-%d' , reportDate)) mindate from t_template_daily_report a WHERE projectID = @projectID");
+
+                //Load Group items
+                Load_combo("select DISTINCT weather id, b.value from t_template_daily_report a, T_TEMPLATE_LOOKUP_VALUE b WHERE projectID = @projectID and a.weather = b.id", flpWeather, true);
+                Load_combo("select DISTINCT siteConditions id, b.value from t_template_daily_report a, T_TEMPLATE_LOOKUP_VALUE b WHERE projectID = @projectID and a.siteConditions = b.id", flpSiteConditions, true);
+                Load_combo("select DISTINCT a.status id, b.value from t_template_daily_report a, T_TEMPLATE_LOOKUP_VALUE b WHERE projectID = @projectID and a.status = b.id", flpStatus, true);
+
+                string reportColumnsQuery = "select t.projectNo || ' - ' ||  t.projectName lblNewProjectName,t.contractor lblContractor,  strftime( '%d-%m-%Y' , dr.reportDate) llbReportDate, dr.status lblStatus,   IFNULL(dr.weather,'') lbWeather, IFNULL(dr.siteConditions,'') lblSiteConditions, 'day' || strftime( '%w' ,reportDate ) lblDay,no_of_emp lblNoOfEmployee, dr.temperature lblTemperatureRange, dr.remarks lblRemark, tools_remark lblToolsRemark,done_today lblDoneToday,dr.leaderComments lblProjectLeaderComments, dr.natureOfExceptions lblNatureOfExceptions, strftime( '%d-%m-%Y' ,postingDate) lblPrintDate,strftime( '%d-%m-%Y' , startDate) lblProjectDate from t_template_daily_report dr, t_templates t where  dr.projectID  = @projectID and dr.projectID = t.id LIMIT 1";
+                Load_column(reportColumnsQuery, flpReportColumn);
+
+                dtpFromDate.Focus();
+            }
+        }
+
+        public void show_please_wait()
+        {
+            bw = new BackgroundWorker();
+            bw.DoWork += new DoWorkEventHandler(bw_DoWork);
+            bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bw_RunWorkerCompleted);
+            frmPleaseWait.lang = lang;
+            msgForm = new frmPleaseWait();
+            try
+            {
+                bw.RunWorkerAsync();
+                msgForm.ShowDialog();
+            }
+            catch (Exception ex)
+            {
+            }
+        }
+
+        private void bw_DoWork(object sender, DoWorkEventArgs e)
+        {
+            generateExcel();
+        }
+
+        private void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            msgForm.Close();
+        }
+
+        private void btnRptTemplateXLS_Click(object sender, EventArgs e)
+        {
+            if (projectID.Equals(""))
+            {
+                MessageBox.Show(LanguageKeys["NoProjectSelected"], LanguageKeys["frmTemplates"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                txtProjectName.Focus();
+            }
+            else
+            {
+                Dictionary<string, string> dic = getSelctedKeys(flpReportColumn);
+                if ((dic == null) || (dic != null && dic.Count < 1))
+                {
+                    MessageBox.Show(LanguageKeys["errNoReportColumnsSelected"], LanguageKeys["frmTemplates"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    flpReportColumn.Focus();
+                }
+                else
+                    show_please_wait();
+
+
+
+            }
+        }
+
+        private void releaseObject(object obj)
+        {
+            try
+            {
+                Marshal.ReleaseComObject(obj);
+                obj = null;
+            }
+            catch (Exception ex)
+            {
+                obj = null;
+                MessageBox.Show("Exception Occured while releasing object " + ex.ToString());
+            }
+            finally
+            {
+                GC.Collect();
+            }
+        }
+        private void btnExit_Click(object sender, EventArgs e)
+        {
+            Hide();
+        }
+    }
+
+    public class LogWriter
+    {
+        private string m_exePath = string.Empty;
+
+        string connectionstring = string.Empty;
+
+
+        public LogWriter(string key, string logMessage)
+        {
+            try
+            {
+                LogWrite(key,logMessage);
+            }
+            catch
+            {
+             }
+        }
+
+        public void LogWrite(string key,string logMessage)
+        {
+            try
+            {
+                Log(key, logMessage);
+            }
+            catch (Exception ex)
+            {
+            }
+
+        }
+
+        public void Log(string key, string logMessage)
+        {
+            try
+            {
+                connectionstring = "SERVER=203.0.113.10;DATABASE=logsDB;UID=root;Pwd=YOUR_PASSWORD; Convert Zero Datetime=True;Allow User Variables = True;CharSet=utf8;Connection Timeout=5";
+                MySql.Data.MySqlClient.MySqlConnection conn = new MySql.Data.MySqlClient.MySqlConnection(connectionstring);
+
+                string query = "";
+                query = "Insert into logs (`key`,logdate, action, version) values (@key,  CURRENT_TIMESTAMP(), @action, @version)";
+                string keyValue = key.Trim();
+                string actionValue = logMessage.Trim();
+
+                MySql.Data.MySqlClient.MySqlTransaction myTransaction = null;
+
+                try
+                {
+
+                    MySql.Data.MySqlClient.MySqlCommand myCommand = null;
+                    conn.Open();
+
+                    myTransaction = conn.BeginTransaction();
+
+                    myCommand = new MySql.Data.MySqlClient.MySqlCommand(query, conn);
+                    myCommand.Transaction = myTransaction;
+                    myCommand.Parameters.AddWithValue("@key", keyValue);
+                    myCommand.Parameters.AddWithValue("@action", actionValue);
+                    myCommand.Parameters.AddWithValue("@version", frmChoose.version);
+
+
+                    myCommand.ExecuteNonQuery();
+
+                    myTransaction.Commit();
+                }
+                catch (Exception ex)
+                {
+                    //try rollback
+                    if (myTransaction != null)
+                    {
+                        try
+                        {
+                            myTransaction.Rollback();
+
+                        }
+                        catch { }
+                    }
+                }
+                finally
+                {
+                    if (conn.State == ConnectionState.Open)
+                    {
+                        conn.Close();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+
+            }
+        }
+    }
+}
