@@ -253,7 +253,7 @@ namespace BarList
             int id = int.Parse(list);
             string sql = "";
             string sql1 = "";
-            string pdfDirectory = pdfDir + user + @"\";
+            string pdfDirectory = System.IO.Path.Combine(pdfDir, user);
 
             if (!System.IO.Directory.Exists(pdfDirectory))
             {
@@ -390,7 +390,7 @@ namespace BarList
                         excelWorksheet.Columns.AutoFit();
                     }
                     Query = "List " + id.ToString() + " " + System.DateTime.Now.Day.ToString().PadLeft(2, '0') + System.DateTime.Now.Month.ToString().PadLeft(2, '0') + System.DateTime.Now.Year.ToString() + ".xls";
-                    fileNameWithPath = pdfDirectory + Query;
+                    fileNameWithPath = System.IO.Path.Combine(pdfDirectory, Query);
 
                     excelWorkbook.SaveAs(fileNameWithPath, Microsoft.Office.Interop.Excel.XlFileFormat.xlWorkbookNormal,
                         missing, missing, missing, missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlExclusive, missing, missing, missing, missing, missing);
@@ -471,7 +471,7 @@ namespace BarList
             int id = int.Parse(list);
             string sql = "";
             string fiinalname = "";
-            string pdfDirectory = pdfDir + user + @"\";
+            string pdfDirectory = System.IO.Path.Combine(pdfDir, user);
 
             if (!System.IO.Directory.Exists(pdfDirectory))
             {
@@ -532,7 +532,7 @@ namespace BarList
                     }
                     conn.thisConnection.Close();
                     Query = "List " + id.ToString() + " " + System.DateTime.Now.Day.ToString().PadLeft(2, '0') + System.DateTime.Now.Month.ToString().PadLeft(2, '0') + System.DateTime.Now.Year.ToString() + ".csv";
-                    fileNameWithPath = pdfDirectory + Query;
+                    fileNameWithPath = System.IO.Path.Combine(pdfDirectory, Query);
 
                     using (System.IO.StreamWriter sw = new System.IO.StreamWriter(fileNameWithPath, false, System.Text.Encoding.Unicode))
                     {

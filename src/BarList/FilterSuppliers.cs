@@ -27,9 +27,9 @@ namespace BarList
         public static int unit = 0;
         private bool ComboBoxBusy;
         private double factor = 1.25;
-        public static string DOWNLOAD_PATH_SAPAKIM = "http://203.0.113.10/downloads/sapakim.csv";
-        public static string DOWNLOAD_PATH_PRICE = "http://203.0.113.10/downloads/price.csv";
-        public static string DOWNLOAD_PATH_IMAGE = "http://203.0.113.10/downloads/images/";
+        public static string DOWNLOAD_PATH_SAPAKIM = "http://" + Settings.Default.server + "/downloads/sapakim.csv";
+        public static string DOWNLOAD_PATH_PRICE = "http://" + Settings.Default.server + "/downloads/price.csv";
+        public static string DOWNLOAD_PATH_IMAGE = "http://" + Settings.Default.server + "/downloads/images/";
         private InputLanguage original;
         public static Dictionary<string, string> LanguageKeys = null;
         private Dictionary<string, model> Suppliers = null;
@@ -369,12 +369,12 @@ namespace BarList
                                 {
                                     if (!missingImages.ContainsKey(mod.Image))
                                     {
-                                        if (!File.Exists(Application.StartupPath + "\\image\\" + mod.Image))
+                                        if (!File.Exists(Path.Combine(Application.StartupPath, "image", mod.Image)))
                                         {
                                             try
                                             {
                                                 WebClient client = new WebClient();
-                                                client.DownloadFile(DOWNLOAD_PATH_IMAGE + mod.Image, Application.StartupPath + "\\image\\" + mod.Image);
+                                                client.DownloadFile(DOWNLOAD_PATH_IMAGE + mod.Image, Path.Combine(Application.StartupPath, "image", mod.Image));
                                                 client.Dispose();
                                             }
                                             catch
@@ -500,12 +500,12 @@ namespace BarList
                                 {
                                     if (!locations.ContainsKey(mod.Diameter2))
                                     {
-                                        if (!File.Exists(Application.StartupPath + "\\image\\" + mod.Diameter2))
+                                        if (!File.Exists(Path.Combine(Application.StartupPath, "image", mod.Diameter2)))
                                         {
                                             try
                                             {
                                                 WebClient client = new WebClient();
-                                                client.DownloadFile(DOWNLOAD_PATH_IMAGE + mod.Diameter2, Application.StartupPath + "\\image\\" + mod.Diameter2);
+                                                client.DownloadFile(DOWNLOAD_PATH_IMAGE + mod.Diameter2, Path.Combine(Application.StartupPath, "image", mod.Diameter2));
                                                 client.Dispose();
                                             }
                                             catch
@@ -943,7 +943,7 @@ namespace BarList
                             dgbProduct.Rows[z].Cells[4].Value = obj.Value.Nickname.Replace("\"", "");
                             try
                             {
-                                if (File.Exists(Application.StartupPath + "\\image\\" + obj.Value.Image)) dgbProduct.Rows[z].Cells[5].Value = Application.StartupPath + "\\image\\" + obj.Value.Image;
+                                if (File.Exists(Path.Combine(Application.StartupPath, "image", obj.Value.Image))) dgbProduct.Rows[z].Cells[5].Value = Path.Combine(Application.StartupPath, "image", obj.Value.Image);
                             }
                             catch { }
                             dgbProduct.Rows[z].Cells[6].Value = obj.Value.Nickname;
@@ -1047,7 +1047,7 @@ namespace BarList
                     try
                     {
                         WebClient client = new WebClient();
-                        client.DownloadFile(DOWNLOAD_PATH_SAPAKIM, Application.StartupPath + "\\\\sapakim.csv");
+                        client.DownloadFile(DOWNLOAD_PATH_SAPAKIM, Path.Combine(Application.StartupPath, "sapakim.csv"));
                         client.Dispose();
                     }
                     catch
@@ -1059,7 +1059,7 @@ namespace BarList
                     try
                     {
                         WebClient client = new WebClient();
-                        client.DownloadFile(DOWNLOAD_PATH_PRICE, Application.StartupPath + "\\\\price.csv");
+                        client.DownloadFile(DOWNLOAD_PATH_PRICE, Path.Combine(Application.StartupPath, "price.csv"));
                         client.Dispose();
                     }
                     catch
@@ -1075,12 +1075,12 @@ namespace BarList
             }
             else
             {
-                if (File.Exists(Application.StartupPath + "\\\\price.csv") && File.Exists(Application.StartupPath + "\\\\sapakim.csv"))
+                if (File.Exists(Path.Combine(Application.StartupPath, "price.csv")) && File.Exists(Path.Combine(Application.StartupPath, "sapakim.csv")))
                 {
                     try
                     {
-                        File.Delete(Application.StartupPath + "\\\\price.csv");
-                        File.Delete(Application.StartupPath + "\\\\sapakim.csv");
+                        File.Delete(Path.Combine(Application.StartupPath, "price.csv"));
+                        File.Delete(Path.Combine(Application.StartupPath, "sapakim.csv"));
                     }
                     catch { }
                     MessageBox.Show(LanguageKeys["invalidCsvFileMsg"].ToString(), LanguageKeys["frmSuppliers"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
@@ -1088,12 +1088,12 @@ namespace BarList
                 }
                 else
                 {
-                    if (!File.Exists(Application.StartupPath + "\\\\price.csv"))
+                    if (!File.Exists(Path.Combine(Application.StartupPath, "price.csv")))
                     {
                         try
                         {
                             WebClient client = new WebClient();
-                            client.DownloadFile(DOWNLOAD_PATH_PRICE, Application.StartupPath + "\\\\price.csv");
+                            client.DownloadFile(DOWNLOAD_PATH_PRICE, Path.Combine(Application.StartupPath, "price.csv"));
                             client.Dispose();
                         }
                         catch
@@ -1103,12 +1103,12 @@ namespace BarList
                             return;
                         }
                     }
-                    if (!File.Exists(Application.StartupPath + "\\\\sapakim.csv"))
+                    if (!File.Exists(Path.Combine(Application.StartupPath, "sapakim.csv")))
                     {
                         try
                         {
                             WebClient client = new WebClient();
-                            client.DownloadFile(DOWNLOAD_PATH_SAPAKIM, Application.StartupPath + "\\\\sapakim.csv");
+                            client.DownloadFile(DOWNLOAD_PATH_SAPAKIM, Path.Combine(Application.StartupPath, "sapakim.csv"));
                             client.Dispose();
                             MessageBox.Show(LanguageKeys["sapakimUpdatedInfo"], LanguageKeys["frmSuppliers"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             this.Close();
@@ -1493,7 +1493,7 @@ namespace BarList
                         dgvPrice.Rows[z].Cells[8].Value = obj.Value.Diameter;
                         try
                         {
-                            if (File.Exists(Application.StartupPath + "\\image\\" + obj.Value.Diameter2)) dgvPrice.Rows[z].Cells[9].Value = Application.StartupPath + "\\image\\" + obj.Value.Diameter2;
+                            if (File.Exists(Path.Combine(Application.StartupPath, "image", obj.Value.Diameter2))) dgvPrice.Rows[z].Cells[9].Value = Path.Combine(Application.StartupPath, "image", obj.Value.Diameter2);
                         }
                         catch { }
                     }

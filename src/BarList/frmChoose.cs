@@ -60,9 +60,9 @@ namespace BarList
         //this function transfers the data from old DB to new DB.
         private void TransferDataFromOldToNewDB()
         {
-            if(!File.Exists(Application.StartupPath + "\\\\data-old.sqlite"))
+            if(!File.Exists(Path.Combine(Application.StartupPath, "data-old.sqlite")))
                 return;
-            string oldDBconnectstring = @"Data Source=" + System.Windows.Forms.Application.StartupPath + "\\\\data-old.sqlite;Version=3;New=False;Compress=True;";
+            string oldDBconnectstring = @"Data Source=" + Path.Combine(Application.StartupPath, "data-old.sqlite") + ";Version=3;New=False;Compress=True;";
             SQLiteConnection oldDBconnection = new SQLiteConnection(oldDBconnectstring);
             DataSet data = new DataSet();
             try
@@ -321,9 +321,9 @@ namespace BarList
         private void deleteOldDB() { 
             try
             {
-                if (File.Exists(Application.StartupPath + "\\\\data-old.sqlite"))
+                if (File.Exists(Path.Combine(Application.StartupPath, "data-old.sqlite")))
                 {
-                    File.Delete(Application.StartupPath + "\\\\data-old.sqlite");
+                    File.Delete(Path.Combine(Application.StartupPath, "data-old.sqlite"));
                 }
             }
             catch (Exception ex)
@@ -335,7 +335,7 @@ namespace BarList
         private void frmChoose_Load(object sender, EventArgs e)
         {
             //delete old database if it exists, as the data has to be transferred to new database
-            if (File.Exists(Application.StartupPath + "\\\\data-old.sqlite"))
+            if (File.Exists(Path.Combine(Application.StartupPath, "data-old.sqlite")))
             {
                 if (is_data_to_be_loaded())
                 {

@@ -5,11 +5,13 @@ using System.Data;
 using System.Data.SQLite;
 using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Net.Mime;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Interop;
@@ -41,6 +43,8 @@ namespace BarList
         string pdfDir = @"C:\BarList\";
         connection conn = new connection();
         Boolean LogWriterFlag = true;
+        //the report's columns, each named by its text's key in rptLanguageKeys
+        string reportColumnsQuery = "select t.projectNo || ' - ' ||  t.projectName lblNewProjectName,t.contractor lblContractor,  strftime( '%d-%m-%Y' , dr.reportDate) llbReportDate, dr.status lblStatus,   IFNULL(dr.weather,'') lbWeather, IFNULL(dr.siteConditions,'') lblSiteConditions, 'day' || strftime( '%w' ,reportDate ) lblDay,no_of_emp lblNoOfEmployee, dr.temperature lblTemperatureRange, dr.remarks lblRemark, tools_remark lblToolsRemark,done_today lblDoneToday,dr.leaderComments lblProjectLeaderComments, dr.natureOfExceptions lblNatureOfExceptions, strftime( '%d-%m-%Y' ,postingDate) lblPrintDate,strftime( '%d-%m-%Y' , startDate) lblProjectDate from t_template_daily_report dr, t_templates t where  dr.projectID  = @projectID and dr.projectID = t.id";
 
         private void getMaxValueAndAssign(string query, TextBox tb)
         {
@@ -385,8 +389,7 @@ namespace BarList
                 Load_combo("select DISTINCT siteConditions id, b.value from t_template_daily_report a, T_TEMPLATE_LOOKUP_VALUE b WHERE projectID = @projectID and a.siteConditions = b.id", flpSiteConditions, true);
                 Load_combo("select DISTINCT a.status id, b.value from t_template_daily_report a, T_TEMPLATE_LOOKUP_VALUE b WHERE projectID = @projectID and a.status = b.id", flpStatus, true);
 
-                string reportColumnsQuery = "select t.projectNo || ' - ' ||  t.projectName lblNewProjectName,t.contractor lblContractor,  strftime( '%d-%m-%Y' , dr.reportDate) llbReportDate, dr.status lblStatus,   IFNULL(dr.weather,'') lbWeather, IFNULL(dr.siteConditions,'') lblSiteConditions, 'day' || strftime( '%w' ,reportDate ) lblDay,no_of_emp lblNoOfEmployee, dr.temperature lblTemperatureRange, dr.remarks lblRemark, tools_remark lblToolsRemark,done_today lblDoneToday,dr.leaderComments lblProjectLeaderComments, dr.natureOfExceptions lblNatureOfExceptions, strftime( '%d-%m-%Y' ,postingDate) lblPrintDate,strftime( '%d-%m-%Y' , startDate) lblProjectDate from t_template_daily_report dr, t_templates t where  dr.projectID  = @projectID and dr.projectID = t.id LIMIT 1";
-                Load_column(reportColumnsQuery, flpReportColumn);
+                Load_column(reportColumnsQuery + " LIMIT 1", flpReportColumn);
 
                 dtpFromDate.Focus();
             }
@@ -412,6 +415,90 @@ namespace BarList
         private void bw_DoWork(object sender, DoWorkEventArgs e)
         {
             generateExcel();
+        }
+
+        //the project's daily reports between the two dates, kept by the checked boxes and the free text,
+        //written in the checked columns to an .xls under pdfDir + user
+        private void generateExcel()
+        {
+            Dictionary<string, string> columns = getSelctedKeys(flpReportColumn);
+            Properties.Settings.Default.reportColumns = string.Join(",", columns.Keys);
+            Properties.Settings.Default.Save();
+
+            string query = reportColumnsQuery + " and date(dr.reportDate) between @fromDate and @toDate"
+                + filterBy("dr.weather", flpWeather) + filterBy("dr.siteConditions", flpSiteConditions) + filterBy("dr.status", flpStatus);
+            if (txtFreeText.Text.Trim().Length > 0)
+                query += " and (ifnull(dr.remarks,'') || ' ' || ifnull(tools_remark,'') || ' ' || ifnull(done_today,'') || ' ' || ifnull(dr.leaderComments,'') || ' ' || ifnull(dr.natureOfExceptions,'')) like '%' || @freeText || '%'";
+            query += " order by date(dr.reportDate)";
+            try
+            {
+                string dir = Path.Combine(pdfDir, user);
+                if (!Directory.Exists(dir)) Directory.CreateDirectory(dir);
+                string fileName = Path.Combine(dir, "Template " + projectID + " " + DateTime.Now.ToString("ddMMyyyy") + ".xls");
+                object missing = System.Reflection.Missing.Value;
+                SQLiteCommand command = new SQLiteCommand(query, conn.thisConnection);
+                command.Parameters.AddWithValue("@projectID", projectID);
+                command.Parameters.AddWithValue("@fromDate", dtpFromDate.Value.ToString("yyyy-MM-dd"));
+                command.Parameters.AddWithValue("@toDate", dtpToDate.Value.ToString("yyyy-MM-dd"));
+                command.Parameters.AddWithValue("@freeText", txtFreeText.Text.Trim());
+                conn.thisConnection.Open();
+
+                Excel.Application excel = new Excel.Application();
+                Excel.Workbook workbook = excel.Workbooks.Add(missing);
+                Excel.Worksheet worksheet = (Excel.Worksheet)workbook.Worksheets[1];
+                using (SQLiteDataReader reader = command.ExecuteReader())
+                {
+                    int column = 1;
+                    foreach (string key in columns.Keys)
+                        worksheet.Cells[1, column++] = rptLanguageKeys[key];
+                    int row = 2;
+                    while (reader.Read())
+                    {
+                        column = 1;
+                        foreach (string key in columns.Keys)
+                        {
+                            string value = reader[key].ToString();
+                            if (key == "lblStatus" || key == "lbWeather" || key == "lblSiteConditions")
+                                value = templateLookupDic.ContainsKey(value) ? templateLookupDic[value] : value;
+                            else if (key == "lblDay")
+                                value = rptLanguageKeys[value];
+                            worksheet.Cells[row, column++] = value;
+                        }
+                        row++;
+                    }
+                }
+                conn.thisConnection.Close();
+                worksheet.Columns.AutoFit();
+                workbook.SaveAs(fileName, Excel.XlFileFormat.xlWorkbookNormal, missing, missing, missing, missing, Excel.XlSaveAsAccessMode.xlExclusive, missing, missing, missing, missing, missing);
+                workbook.Close(true, missing, missing);
+                excel.Quit();
+
+                if (LogWriterFlag)
+                {
+                    new Task(() => { new LogWriter(macAddress, "Template"); }).Start();
+                    LogWriterFlag = false;
+                }
+                try
+                {
+                    Process.Start("explorer.exe", "/select, " + fileName);
+                }
+                catch
+                {
+                }
+            }
+            catch (Exception ex)
+            {
+                if (conn.thisConnection.State == ConnectionState.Open)
+                    conn.thisConnection.Close();
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        //" and column in (checked ids)", or nothing when no box of the group is checked
+        private string filterBy(string column, FlowLayoutPanel flp)
+        {
+            Dictionary<string, string> keys = getSelctedKeys(flp);
+            return keys.Count > 0 ? " and " + column + " in (" + string.Join(",", keys.Keys) + ")" : "";
         }
 
         private void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -499,7 +586,7 @@ namespace BarList
         {
             try
             {
-                connectionstring = "SERVER=203.0.113.10;DATABASE=logsDB;UID=root;Pwd=YOUR_PASSWORD; Convert Zero Datetime=True;Allow User Variables = True;CharSet=utf8;Connection Timeout=5";
+                connectionstring = "SERVER=" + Properties.Settings.Default.server + ";DATABASE=logsDB;UID=" + Properties.Settings.Default.user + ";Pwd=" + Properties.Settings.Default.pass + "; Convert Zero Datetime=True;Allow User Variables = True;CharSet=utf8;Connection Timeout=5";
                 MySql.Data.MySqlClient.MySqlConnection conn = new MySql.Data.MySqlClient.MySqlConnection(connectionstring);
 
                 string query = "";

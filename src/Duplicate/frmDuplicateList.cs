@@ -32,8 +32,8 @@ namespace BarList
             int listno = int.Parse(txtListNo.Text.Trim());
 
             string sSQL = "";
-            if (txtListName.Text.Trim().Length > 1) sSQL = "insert into t_list (list, project, `owner`, info, postdate,  usercode) select @listname as list, project, `owner`, info, CURDATE(), (select id from user where userid = @user) user from t_list where id = " + listno.ToString();
-            else sSQL = "insert into t_list (list, project, `owner`, info, postdate,  usercode) select list, project, `owner`, info, CURDATE(), (select id from user where userid = @user) user from t_list where id = " + listno.ToString();
+            if (txtListName.Text.Trim().Length > 1) sSQL = "insert into t_list (list, project, `owner`, info, postdate,  usercode) select @listname as list, project, `owner`, info, date('now'), (select id from user where userid = @user) user from t_list where id = " + listno.ToString();
+            else sSQL = "insert into t_list (list, project, `owner`, info, postdate,  usercode) select list, project, `owner`, info, date('now'), (select id from user where userid = @user) user from t_list where id = " + listno.ToString();
             SQLiteTransaction tr = null;
             try
             {
@@ -52,7 +52,7 @@ namespace BarList
 
                 long id = conn.thisConnection.LastInsertRowId;
 
-                sSQL = "insert into t_bars (`oid`, `barid`, `shapeid`, `name`, `nickname` ,`steeltype`,`diameter`,`diameter2`,`quantity` ,`totalweight`, `totallength`,  `function`,  `project`,  `element` , `location`, `remark`,`date`, `user`,`picture`,`note`,`list`,`bendings`, bareimage)  select " + txtOid.Text + " + (@rownum:=@rownum + 1 ) rownum, `barid`, `shapeid`, `name`, `nickname` ,  `steeltype`,`diameter`,`diameter2`,`quantity` ,`totalweight`, `totallength`,`function`,  `project`,  `element` , `location`, `remark`, CURDATE() date, (select id from user where userid = @user) user,`picture`,`note`, " + id.ToString() + " list,`bendings`, bareimage FROM t_bars, (SELECT @rownum := 0) r where list = " + listno.ToString() + " ORDER BY barid";
+                sSQL = "insert into t_bars (`oid`, `barid`, `shapeid`, `name`, `nickname` ,`steeltype`,`diameter`,`diameter2`,`quantity` ,`totalweight`, `totallength`,  `function`,  `project`,  `element` , `location`, `remark`,`date`, `user`,`picture`,`note`,`list`,`bendings`, bareimage)  select " + txtOid.Text + " + row_number() over (ORDER BY barid) rownum, `barid`, `shapeid`, `name`, `nickname` ,  `steeltype`,`diameter`,`diameter2`,`quantity` ,`totalweight`, `totallength`,`function`,  `project`,  `element` , `location`, `remark`, date('now') date, (select id from user where userid = @user) user,`picture`,`note`, " + id.ToString() + " list,`bendings`, bareimage FROM t_bars where list = " + listno.ToString() + " ORDER BY barid";
                 dcmd = new SQLiteCommand(sSQL, conn.thisConnection);
                 dcmd.Parameters.AddWithValue("@user", user);
                 dcmd.ExecuteNonQuery();

@@ -9,6 +9,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace BarList
 {
@@ -532,6 +533,94 @@ namespace BarList
             }
             return insertImportListIntoDB(al, allParameters);
         }
+        //with shapes, the file is read behind the please-wait dialog (loadCSV or loadExcelList) and null comes back;
+        //without shapes, one sheet of straight bars: bar id, steel type, diameter, quantity, length in cm, headers in the first row
+        private List<model> loadExcel()
+        {
+            if (rbWithShapes.Checked)
+            {
+                show_please_wait();
+                return null;
+            }
+            List<model> bars = new List<model>();
+            try
+            {
+                Excel.Application excel = new Excel.Application();
+                Excel.Workbook workbook = excel.Workbooks.Open(lblImport.Text.Trim());
+                Excel.Range region = ((Excel.Range)((Excel.Worksheet)workbook.Worksheets[1]).Cells[1, 1]).CurrentRegion;
+                for (int row = 2; row <= region.Rows.Count; row++)
+                {
+                    model bar = new model();
+                    bar.ItemNumber = cellText(region, row, 1);
+                    bar.Nickname = steelTypeDic[cellText(region, row, 2).ToLower()];
+                    bar.Name = cellText(region, row, 3);
+                    bar.Note = cellText(region, row, 4);
+                    bar.Bendings = cellText(region, row, 5);
+                    bars.Add(bar);
+                }
+                workbook.Close(false, Type.Missing, Type.Missing);
+                excel.Quit();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, LanguageKeys["BarList"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return null;
+            }
+            return bars;
+        }
+        //the workbook that frmDuplicateSaveAs.btnExport_Click writes: parameters on sheet 1, bars on sheet 2, the list on sheet 3
+        private List<model> loadExcelList()
+        {
+            List<model> al = new List<model>();
+            allParameters = new List<model>();
+            Excel.Application excel = new Excel.Application();
+            Excel.Workbook workbook = excel.Workbooks.Open(lblImport.Text.Trim());
+            Excel.Range bars = ((Excel.Range)((Excel.Worksheet)workbook.Worksheets[2]).Cells[1, 1]).CurrentRegion;
+            for (int row = 2; row <= bars.Rows.Count; row++)
+            {
+                model b = new model();
+                b.Oid = cellText(bars, row, 1);
+                b.ItemNumber = cellText(bars, row, 2);
+                b.Shapeid = cellText(bars, row, 3);
+                b.Name = cellText(bars, row, 4);
+                b.Nickname = cellText(bars, row, 5);
+                b.Steeltype = cellText(bars, row, 6);
+                b.Diameter = cellText(bars, row, 7);
+                b.Quantity = cellText(bars, row, 8);
+                b.Totalweight = cellText(bars, row, 9);
+                b.Totallength = cellText(bars, row, 10);
+                b.Function = cellText(bars, row, 11);
+                b.Project = cellText(bars, row, 12);
+                b.Element = cellText(bars, row, 13);
+                b.Location = cellText(bars, row, 14);
+                b.Remark = cellText(bars, row, 15);
+                b.Note = cellText(bars, row, 18);
+                b.Bendings = cellText(bars, row, 20);
+                b.Diameter2 = cellText(bars, row, 21);
+                al.Add(b);
+            }
+            Excel.Range parameters = ((Excel.Range)((Excel.Worksheet)workbook.Worksheets[1]).Cells[1, 1]).CurrentRegion;
+            for (int row = 2; row <= parameters.Rows.Count; row++)
+            {
+                model b = new model();
+                b.Oid = cellText(parameters, row, 1);
+                b.ItemNumber = cellText(parameters, row, 2);
+                b.Shapeid = cellText(parameters, row, 3);
+                b.Name = cellText(parameters, row, 4);
+                b.Nickname = cellText(parameters, row, 5);
+                b.Steeltype = cellText(parameters, row, 6);
+                b.Diameter = cellText(parameters, row, 7);
+                b.Quantity = cellText(parameters, row, 8);
+                allParameters.Add(b);
+            }
+            workbook.Close(false, Type.Missing, Type.Missing);
+            excel.Quit();
+            return insertImportListIntoDB(al, allParameters);
+        }
+        private static string cellText(Excel.Range range, int row, int column)
+        {
+            return Convert.ToString(((Excel.Range)range.Cells[row, column]).Value2).Trim();
+        }
         private List<model> insertImportListIntoDB(List<model> allBars, List<model> allParameters)
         {
             if (allBars == null || allBars.Count < 1)
@@ -775,7 +864,7 @@ namespace BarList
             }
             try
             {
-                string loc = pdfDir + user + @"\";
+                string loc = Path.Combine(pdfDir, user);
                 
                 if (!Directory.Exists(loc)) Directory.CreateDirectory(loc);
                 OpenFileDialog fdlg = new OpenFileDialog();

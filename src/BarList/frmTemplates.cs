@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using System.Windows.Forms;
+
+namespace BarList
+{
+    // The projects of t_templates; the chosen one's daily reports go to Excel through frmTemplateXLS.
+    public partial class frmTemplates : Form
+    {
+        connection conn = new connection();
+
+        public static int userId = 0;
+        public static string user = "";
+        public static string lang = "";
+        public static Dictionary<string, string> LanguageKeys = null;
+        public static Dictionary<string, string> rptLanguageKeys = null;
+
+        public frmTemplates()
+        {
+            if (lang.Length > 0)
+            {
+                System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo(lang);
+            }
+            InitializeComponent();
+        }
+
+        private void frmTemplates_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                this.Text = LanguageKeys["frmTemplates"].ToString();
+                colProjectName.HeaderText = LanguageKeys["lblNewProjectName"].ToString();
+                colContractor.HeaderText = LanguageKeys["lblContractor"].ToString();
+                colStartDate.HeaderText = LanguageKeys["lblProjectDate"].ToString();
+                btnOpen.Text = LanguageKeys["btnGenerateTemplateXLS"].ToString();
+                btnExit.Text = LanguageKeys["btnExit"].ToString();
+            }
+            catch
+            {
+            }
+            try
+            {
+                conn.thisConnection.Open();
+                SQLiteDataAdapter da = new SQLiteDataAdapter("select id, projectNo || ' - ' || projectName project, contractor, startDate from t_templates order by projectNo", conn.thisConnection);
+                DataSet ds = new DataSet();
+                da.Fill(ds, "projects");
+                conn.thisConnection.Close();
+                dgvProjects.DataSource = ds.Tables["projects"];
+            }
+            catch (Exception)
+            {
+                if (conn.thisConnection.State == ConnectionState.Open) conn.thisConnection.Close();
+            }
+        }
+
+        private void btnOpen_Click(object sender, EventArgs e)
+        {
+            frmTemplateXLS.projectID = dgvProjects.CurrentRow?.Cells[colId.Index].Value?.ToString() ?? "";
+            frmTemplateXLS.templateLookupDic = new Dictionary<string, string>();
+            try
+            {
+                conn.thisConnection.Open();
+                SQLiteDataAdapter da = new SQLiteDataAdapter("select id, value from T_TEMPLATE_LOOKUP_VALUE", conn.thisConnection);
+                DataSet ds = new DataSet();
+                da.Fill(ds, "lookup");
+                conn.thisConnection.Close();
+                foreach (DataRow row in ds.Tables["lookup"].Rows)
+                {
+                    frmTemplateXLS.templateLookupDic.Add(row["id"].ToString(), rptLanguageKeys[row["value"].ToString()]);
+                }
+            }
+            catch (Exception)
+            {
+                if (conn.thisConnection.State == ConnectionState.Open) conn.thisConnection.Close();
+            }
+            frmTemplateXLS.user = user;
+            frmTemplateXLS.lang = lang;
+            frmTemplateXLS.LanguageKeys = LanguageKeys;
+            frmTemplateXLS.rptLanguageKeys = rptLanguageKeys;
+            frmTemplateXLS.macAddress = Properties.Settings.Default.key;
+            using (frmTemplateXLS form = new frmTemplateXLS())
+            {
+                form.ShowDialog();
+            }
+        }
+
+        private void btnExit_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+    }
+}
