@@ -121,12 +121,11 @@ namespace BarList
             frmImportList.isSpecialUser = isSpecialUser;
             frmImportList.LanguageKeys = LanguageKeys;
             frmImportList.rptLanguageKeys = rptLanguageKeys;
-            using (frmImportList form = new frmImportList())
-            {
-                form.ShowDialog();
-            }
+            //frmImportList hides itself and hands on to frmBars (or a new frmList), and closes when that one closes
+            frmImportList form = new frmImportList();
+            form.Closed += (s, args) => LoadLists();
+            form.Show();
             txtListName.Text = txtProjectName.Text = txtOwner.Text = txtInfo.Text = "";
-            LoadLists();
         }
 
         private void btnSaveAs_Click(object sender, EventArgs e)
