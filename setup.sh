@@ -1,12 +1,12 @@
 #!/usr/bin/env bash
 # Installs and starts what BarList needs on this machine, as root; safe to run again.
 # Debian packages: Mono and GDI+ (Windows Forms), Xvfb (a display), SQLite, MariaDB (the usage-log
-# server), DejaVu (the report font). Services: MariaDB with logsDB.logs and the user of src/App.config,
+# server), DejaVu (the report font), poppler-utils (the tests read the PDF reports). Services: MariaDB with logsDB.logs and the user of src/App.config,
 # and the download stand-in (stubs/downloads served on port 80).
 set -euo pipefail
 cd "$(dirname "$0")"
 
-packages="mono-devel libgdiplus xvfb xauth libsqlite3-0 sqlite3 mariadb-server fonts-dejavu-core"
+packages="mono-devel libgdiplus xvfb xauth libsqlite3-0 sqlite3 mariadb-server fonts-dejavu-core poppler-utils"
 missing=""
 for p in $packages; do
   dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"

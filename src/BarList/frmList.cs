@@ -206,8 +206,8 @@ namespace BarList
                 conn.thisConnection.Close();
 
                 BaseFont bf = BaseFont.CreateFont(Path.Combine(Directory.GetCurrentDirectory(), "ARIALUNI.TTF"), BaseFont.IDENTITY_H, false);
-                PdfFont font = new PdfFont(bf, 8, PdfFont.NORMAL);
-                PdfFont headFont = new PdfFont(bf, 8, PdfFont.BOLD);
+                PdfFont font = new PdfFont(bf, 7, PdfFont.NORMAL);
+                PdfFont headFont = new PdfFont(bf, 7, PdfFont.BOLD);
                 PdfPTable table = new PdfPTable(columns.GetLength(0) + 1) { WidthPercentage = 100, HeaderRows = 1 };
                 for (int i = 0; i < columns.GetLength(0); i++)
                     table.AddCell(new PdfPCell(new Phrase(rptLanguageKeys[columns[i, 1]], headFont)));
