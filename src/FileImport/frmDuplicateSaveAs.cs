@@ -248,8 +248,8 @@ namespace BarList
                                 cmd.Parameters.AddWithValue("@steeltype", r.Nickname);
                                 cmd.Parameters.AddWithValue("@diameter", r.Name);
                                 cmd.Parameters.AddWithValue("@quantity", r.Note);
-                                cmd.Parameters.Add("@Image", System.Data.DbType.Binary);
-                                cmd.Parameters["@Image"].Value = img;
+                                cmd.Parameters.Add("@image", System.Data.DbType.Binary);
+                                cmd.Parameters["@image"].Value = img;
                                 cmd.Parameters.Add("@bareimage", System.Data.DbType.Binary);
                                 cmd.Parameters["@bareimage"].Value = arr;
                                 cmd.ExecuteNonQuery();
@@ -747,8 +747,8 @@ namespace BarList
                         cmd.Parameters.AddWithValue("@note", bar.Note);
                         cmd.Parameters.AddWithValue("@bendings", bar.Bendings);
                         cmd.Parameters.AddWithValue("@diameter2", bar.Diameter2);
-                        cmd.Parameters.Add("@Image", System.Data.DbType.Binary);
-                        cmd.Parameters["@Image"].Value = img;
+                        cmd.Parameters.Add("@image", System.Data.DbType.Binary);
+                        cmd.Parameters["@image"].Value = img;
                         cmd.Parameters.Add("@bareimage", System.Data.DbType.Binary);
                         cmd.Parameters["@bareimage"].Value = arr;
                         cmd.ExecuteNonQuery();

@@ -1,0 +1,126 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BarList.Tests
+{
+    // New lists imported from a file, from the bar-lists screen, ending on the new list's bars.
+    public class ImportTests
+    {
+        private static readonly string exportDir = Path.Combine(@"C:\BarList\", "engineer");
+
+        // a new list named name from file, with or without shapes; returns the rows frmBars showed
+        private static int Import(string file, bool withShapes, string name)
+        {
+            int barsShown = -1;
+            frmChoose menu = new frmChoose();
+            using (Ui ui = new Ui())
+            {
+                menu.Show();
+                ui.When<frmList>(f => { Ui.SetText(f, "txtListName", name); Ui.Click(f, "btnNewList"); })
+                  .When<frmImportList>(f =>
+                  {
+                      Ui.Get<RadioButton>(f, withShapes ? "rbWithShapes" : "rbWithoutShapes").Checked = true;
+                      Ui.SetText(f, "lblImport", file);
+                      Ui.Click(f, "btnImport");
+                  })
+                  .When<frmBars>(f => { barsShown = Ui.Get<DataGridView>(f, "dgvBars").Rows.Count; f.Close(); })
+                  .When<frmList>(f => f.Close());
+                Ui.Click(menu, "btnChooseBarlist");
+                Assert.Empty(ui.Messages);
+            }
+            return barsShown;
+        }
+
+        private static string[] Bars(string list)
+        {
+            return Db.Query("select b.barid, b.shapeid, b.steeltype, b.diameter, b.quantity, b.location, p.parameter, p.value from t_bars b join t_list l on l.id = b.list join t_bar_parameters p on p.barid = b.oid where l.list = @p0 order by b.barid", list)
+                .Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray();
+        }
+
+        // each imported bar's bare image is the shape's picture with its parameter drawn on it
+        private static void AssertDrawnImages(string list)
+        {
+            byte[] blank = (byte[])Db.Scalar("select bareimage from t_shapes where shapeid = 1");
+            foreach (DataRow row in Db.Query("select bareimage from t_bars b join t_list l on l.id = b.list where l.list = @p0", list).Rows)
+                Assert.False(((byte[])row[0]).SequenceEqual(blank));
+        }
+
+        [Fact]
+        public void ListExportedToCsvImportsBackWithItsBarsAndParameters()
+        {
+            Db.SignIn();
+            Db.SampleList();
+            string file = Path.Combine(exportDir, "List 1 " + DateTime.Now.ToString("ddMMyyyy") + ".csv");
+            if (File.Exists(file)) File.Delete(file);
+            frmDuplicateSaveAs.user = "engineer";
+            frmDuplicateSaveAs.list = "1";
+            frmDuplicateSaveAs.LanguageKeys = frmChoose.LanguageKeys;
+            using (Ui ui = new Ui())
+            {
+                frmDuplicateSaveAs export = new frmDuplicateSaveAs();
+                export.Show();
+                Ui.Click(export, "btnBarlist2Barlist");
+                export.Close();
+            }
+            Assert.True(File.Exists(file));
+
+            Assert.Equal(3, Import(file, true, "Slab A again"));
+            Assert.Equal(Bars("Slab A"), Bars("Slab A again"));
+            AssertDrawnImages("Slab A again");
+        }
+
+        [Fact]
+        public void WorkbookInTheExportLayoutImportsWithShapes()
+        {
+            Db.SignIn();
+            Db.SampleList();
+            string file = Path.Combine(exportDir, "List 1 " + DateTime.Now.ToString("ddMMyyyy") + ".xls");
+            if (File.Exists(file)) File.Delete(file);
+            frmDuplicateSaveAs.user = "engineer";
+            frmDuplicateSaveAs.list = "1";
+            frmDuplicateSaveAs.LanguageKeys = frmChoose.LanguageKeys;
+            using (Ui ui = new Ui())
+            {
+                // the export to Excel is hidden on the form; its handler writes the workbook all the same
+                frmDuplicateSaveAs export = new frmDuplicateSaveAs();
+                export.Show();
+                Ui.Call(export, "btnExport_Click", export, EventArgs.Empty);
+                export.Close();
+            }
+            Assert.True(File.Exists(file));
+
+            Assert.Equal(3, Import(file, true, "Slab A from Excel"));
+            Assert.Equal(Bars("Slab A"), Bars("Slab A from Excel"));
+            AssertDrawnImages("Slab A from Excel");
+        }
+
+        [Fact]
+        public void WorkbookOfStraightBarsImportsWithoutShapes()
+        {
+            Db.SignIn();
+            Directory.CreateDirectory(exportDir);
+            string file = Path.Combine(exportDir, "straight.xls");
+            NPOI.HSSF.UserModel.HSSFWorkbook workbook = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            NPOI.SS.UserModel.ISheet sheet = workbook.CreateSheet("bars");
+            object[,] cells = { { "Bar", "Steel", "Diameter", "Quantity", "Length" }, { 1, "B500", 12, 10, 250 }, { 2, "b400", 16, 4, 600 }, { 3, "B500", 10, 20, 120 } };
+            for (int r = 0; r < 4; r++)
+                for (int c = 0; c < 5; c++)
+                {
+                    NPOI.SS.UserModel.ICell cell = (sheet.GetRow(r) ?? sheet.CreateRow(r)).CreateCell(c);
+                    if (cells[r, c] is string text) cell.SetCellValue(text);
+                    else cell.SetCellValue((int)cells[r, c]);
+                }
+            using (FileStream stream = File.Create(file)) workbook.Write(stream);
+
+            Assert.Equal(3, Import(file, false, "Straight bars"));
+            DataTable bars = Db.Query("select b.barid, b.steeltype, b.diameter, b.quantity, b.totallength, b.totalweight, p.value from t_bars b join t_bar_parameters p on p.barid = b.oid order by b.barid");
+            Assert.Equal(new[] { "1|1|12|10|25|22.2|250", "2|2|16|4|24|37.92|600", "3|1|10|20|24|14.808|120" },
+                bars.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray());
+            AssertDrawnImages("Straight bars");
+        }
+    }
+}
