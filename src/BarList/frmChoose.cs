@@ -432,7 +432,7 @@ namespace BarList
             frmList.LanguageKeys = LanguageKeys;
             frmList.rptLanguageKeys = rptLanguageKeys;
             var getList = new frmList();
-            getList.Closed += (s, args) => this.Close();
+            getList.Closed += (s, args) => this.BeginInvoke((Action)this.Close); // Mono ignores Close on a form that a modal dialog disables
             getList.ShowDialog();
         }
 
@@ -460,7 +460,7 @@ namespace BarList
             frmTemplates.rptLanguageKeys = rptLanguageKeys;
             frmTemplates.user = user;
             var getList = new frmTemplates();
-            getList.Closed += (s, args) => this.Close();
+            getList.Closed += (s, args) => this.BeginInvoke((Action)this.Close); // Mono ignores Close on a form that a modal dialog disables
             getList.ShowDialog();
         }
 

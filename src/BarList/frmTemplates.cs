@@ -80,10 +80,8 @@ namespace BarList
             frmTemplateXLS.LanguageKeys = LanguageKeys;
             frmTemplateXLS.rptLanguageKeys = rptLanguageKeys;
             frmTemplateXLS.macAddress = Properties.Settings.Default.key;
-            using (frmTemplateXLS form = new frmTemplateXLS())
-            {
-                form.ShowDialog();
-            }
+            //frmTemplateXLS hides itself on Exit
+            new frmTemplateXLS().Show();
         }
 
         private void btnExit_Click(object sender, EventArgs e)

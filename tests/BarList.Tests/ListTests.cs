@@ -34,6 +34,7 @@ namespace BarList.Tests
                   .When<frmBars>(f => { barsTitle = Ui.Get<Label>(f, "lblListName").Text; f.Close(); })
                   .When<frmList>(f => { shown = GridLists(f); Ui.Click(f, "btnExit"); });
                 Ui.Click(menu, "btnChooseBarlist");
+                Assert.True(menu.IsDisposed);
             }
             Assert.Equal(new[] { "Wall W2" }, shown);
             Assert.Equal("List: Wall W2", barsTitle);
@@ -41,7 +42,6 @@ namespace BarList.Tests
             Assert.Equal("Tower", list["project"]);
             Assert.Equal(1L, list["usercode"]);
             Assert.Equal(0L, Db.Scalar("select count(*) from t_bars"));
-            Assert.True(menu.IsDisposed);
         }
 
         [Fact]

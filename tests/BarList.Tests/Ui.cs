@@ -78,8 +78,9 @@ namespace BarList.Tests
             if (stepPending) return;
             if (steps.Count > 0)
             {
-                Form target = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !f.IsDisposed && steps[0].type.IsInstanceOfType(f));
-                if (target != null)
+                // the form on top, once it is of the step's type
+                Form target = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !f.IsDisposed);
+                if (target != null && steps[0].type.IsInstanceOfType(target))
                 {
                     var step = steps[0];
                     steps.RemoveAt(0);
