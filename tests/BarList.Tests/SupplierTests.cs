@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BarList.Tests
+{
+    // The supplier and price search, with the download stand-in of stubs/downloads on this machine.
+    public class SupplierTests : IDisposable
+    {
+        private static readonly string programDir = Application.StartupPath;
+        private static readonly string samples = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "downloads"));
+        private readonly string workingDir = Environment.CurrentDirectory;
+
+        public SupplierTests()
+        {
+            Db.SignIn();
+            // the program runs from its own folder, where it keeps the supplier files and their pictures
+            Directory.CreateDirectory(Path.Combine(programDir, "image"));
+            Environment.CurrentDirectory = programDir;
+            foreach (string name in new[] { "sapakim.csv", "price.csv" })
+                File.Delete(Path.Combine(programDir, name));
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = workingDir;
+        }
+
+        [Fact]
+        public void FilesAreDownloadedThenRefusedForWantOfAValidToken()
+        {
+            using (Ui ui = new Ui())
+            {
+                frmChoose menu = new frmChoose();
+                menu.Show();
+                Ui.Click(menu, "btnSapakim");
+                Assert.Equal(File.ReadAllText(Path.Combine(samples, "sapakim.csv")), File.ReadAllText(Path.Combine(programDir, "sapakim.csv")));
+                Assert.Equal(File.ReadAllText(Path.Combine(samples, "price.csv")), File.ReadAllText(Path.Combine(programDir, "price.csv")));
+                ui.When<frmFilterSuppliers>(f => f.Close());  // it stays open on refusing the files
+                Ui.Click(menu, "btnSapakim");
+                Assert.Equal(new[] { "The supplier files were updated. Please open the form again.", "The supplier files are not valid" }, ui.Messages.ToArray());
+                Assert.False(File.Exists(Path.Combine(programDir, "sapakim.csv")));
+            }
+        }
+
+        private static void CopySamples()
+        {
+            foreach (string name in new[] { "sapakim.csv", "price.csv" })
+                File.Copy(Path.Combine(samples, name), Path.Combine(programDir, name), true);
+        }
+
+        // the form with the sample files read as if their token held
+        private static frmFilterSuppliers Searching(Ui ui)
+        {
+            frmFilterSuppliers.LanguageKeys = frmChoose.LanguageKeys;
+            frmFilterSuppliers form = new frmFilterSuppliers();
+            CopySamples();
+            form.Show();
+            ui.Until(() => ui.Messages.Count == 1);  // the files are refused and deleted
+            CopySamples();
+            Ui.Call(form, "loadSuppliers");
+            Ui.Call(form, "loadPrices");
+            typeof(frmFilterSuppliers).GetField("expiryDate", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, DateTime.Now.AddDays(30));
+            return form;
+        }
+
+        [Fact]
+        public void SuppliersOfAProductNearALocationComeInPriorityThenDistanceOrder()
+        {
+            using (Ui ui = new Ui())
+            {
+                frmFilterSuppliers form = Searching(ui);
+                ComboBox location = Ui.Get<ComboBox>(form, "cmbLocation");
+                location.SelectedIndex = location.FindStringExact("Tel Aviv");
+                Ui.SetText(form, "txtDistance", "30");
+                Ui.SetText(form, "txtSearch", "rebar");
+                Ui.Click(form, "btnGO");
+                DataGridView grid = Ui.Get<DataGridView>(form, "dgbProduct");
+                Assert.Equal(new[] { "S2|Center Rebar", "S4|National Steel" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value).ToArray());
+                Assert.Equal(Path.Combine(programDir, "image", "center.png"), grid.Rows[0].Cells[5].Value);
+                Assert.NotNull(Ui.Get<PictureBox>(form, "pbImage").Image);
+
+                Ui.SetText(form, "txtDistance", "");
+                Ui.Click(form, "btnGO");
+                Assert.Equal("Please provide a distance", ui.Messages.Last());
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void PricesOfAMaterialComeCheapestFirstPerCurrency()
+        {
+            using (Ui ui = new Ui())
+            {
+                frmFilterSuppliers form = Searching(ui);
+                Ui.SetText(form, "txtMaterial", "rebar");
+                DataGridView grid = Ui.Get<DataGridView>(form, "dgvPrice");
+                Assert.True(grid.Visible);
+                Assert.Equal(new[] { "Euro Steel|EUR|819", "Steel North|ILS|3510", "Center Rebar|ILS|3627" },
+                    grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value + "|" + r.Cells[3].Value + "|" + r.Cells[5].Value).ToArray());
+                form.Close();
+            }
+        }
+    }
+}
