@@ -61,10 +61,13 @@ namespace BarList.Tests
         }
 
         // Mono reads user settings from the test host's own config: hand the program the values of its App.config
+        private static readonly System.Configuration.ApplicationSettingsBase settings = (System.Configuration.ApplicationSettingsBase)typeof(frmChoose).Assembly
+            .GetType("BarList.Properties.Settings").GetProperty("Default").GetValue(null);
+
+        public static string Setting(string name) => (string)settings[name];
+
         static Db()
         {
-            System.Configuration.ApplicationSettingsBase settings = (System.Configuration.ApplicationSettingsBase)typeof(frmChoose).Assembly
-                .GetType("BarList.Properties.Settings").GetProperty("Default").GetValue(null);
             foreach (System.Xml.Linq.XElement setting in System.Xml.Linq.XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile).Descendants("setting"))
                 settings[setting.Attribute("name").Value] = setting.Element("value").Value;
         }

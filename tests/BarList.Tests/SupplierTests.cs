@@ -56,6 +56,7 @@ namespace BarList.Tests
         private static frmFilterSuppliers Searching(Ui ui)
         {
             frmFilterSuppliers.LanguageKeys = frmChoose.LanguageKeys;
+            frmFilterSuppliers.macAddress = Db.Setting("key");
             frmFilterSuppliers form = new frmFilterSuppliers();
             CopySamples();
             form.Show();
@@ -103,6 +104,52 @@ namespace BarList.Tests
                     grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value + "|" + r.Cells[3].Value + "|" + r.Cells[5].Value).ToArray());
                 form.Close();
             }
+        }
+    
+        // the log server's actions for this machine's key since row id after
+        private static string[] Logged(long after)
+        {
+            using (MySql.Data.MySqlClient.MySqlConnection conn = new MySql.Data.MySqlClient.MySqlConnection("SERVER=" + Db.Setting("server") + ";DATABASE=logsDB;UID=" + Db.Setting("user") + ";Pwd=" + Db.Setting("pass")))
+            {
+                conn.Open();
+                MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand("select action from logs where id > @after and `key` = @key and version = @version order by id", conn);
+                cmd.Parameters.AddWithValue("@after", after);
+                cmd.Parameters.AddWithValue("@key", Db.Setting("key"));
+                cmd.Parameters.AddWithValue("@version", frmChoose.version);
+                System.Collections.Generic.List<string> actions = new System.Collections.Generic.List<string>();
+                using (var reader = cmd.ExecuteReader())
+                    while (reader.Read()) actions.Add(reader.GetString(0));
+                return actions.ToArray();
+            }
+        }
+
+        [Fact]
+        public void MenuAndSearchesAreLogged()
+        {
+            long after;
+            using (MySql.Data.MySqlClient.MySqlConnection conn = new MySql.Data.MySqlClient.MySqlConnection("SERVER=" + Db.Setting("server") + ";DATABASE=logsDB;UID=" + Db.Setting("user") + ";Pwd=" + Db.Setting("pass")))
+            {
+                conn.Open();
+                after = Convert.ToInt64(new MySql.Data.MySqlClient.MySqlCommand("select ifnull(max(id), 0) from logs", conn).ExecuteScalar());
+            }
+            using (Ui ui = new Ui())
+            {
+                frmChoose menu = new frmChoose();
+                menu.Show();
+                ui.Until(() => Logged(after).Length == 1);
+                frmFilterSuppliers form = Searching(ui);
+                ComboBox location = Ui.Get<ComboBox>(form, "cmbLocation");
+                location.SelectedIndex = location.FindStringExact("Haifa");
+                Ui.SetText(form, "txtDistance", "10");
+                Ui.SetText(form, "txtSearch", "mesh");
+                Ui.Click(form, "btnGO");
+                ui.Until(() => Logged(after).Length == 2);
+                Ui.SetText(form, "txtMaterial", "wire");
+                ui.Until(() => Logged(after).Length == 3);
+                form.Close();
+                menu.Close();
+            }
+            Assert.Equal(new[] { "Logged In", "Sapakim", "Price" }, Logged(after));
         }
     }
 }

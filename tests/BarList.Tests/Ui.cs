@@ -61,7 +61,6 @@ namespace BarList.Tests
 
         private void Tick(object sender, EventArgs e)
         {
-            if (Environment.GetEnvironmentVariable("UI_TRACE") != null) Console.Error.WriteLine("tick: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? "" : "(hidden)"))) + " steps " + steps.Count + " pending " + stepPending);
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (!form.Visible || form.IsDisposed) continue;
@@ -90,7 +89,6 @@ namespace BarList.Tests
                     target.BeginInvoke((Action)(() =>
                     {
                         stepPending = false;
-                        if (Environment.GetEnvironmentVariable("UI_TRACE") != null) Console.Error.WriteLine("step on " + target.GetType().Name);
                         try { step.act(target); }
                         catch (Exception ex) { Fail(ex); }
                     }));
