@@ -60,17 +60,10 @@ namespace BarList.Tests
                 insert into t_bar_parameters (barid, shapeid, parameter, value, type, x, y) values (1, 1, 'a', '250', 1, 60, 30), (2, 1, 'a', '600', 1, 60, 30), (3, 1, 'a', '120', 1, 60, 30);");
         }
 
-        // Mono reads user settings from the test host's own config: hand the program the values of its App.config
         private static readonly System.Configuration.ApplicationSettingsBase settings = (System.Configuration.ApplicationSettingsBase)typeof(frmChoose).Assembly
             .GetType("BarList.Properties.Settings").GetProperty("Default").GetValue(null);
 
         public static string Setting(string name) => (string)settings[name];
-
-        static Db()
-        {
-            foreach (System.Xml.Linq.XElement setting in System.Xml.Linq.XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile).Descendants("setting"))
-                settings[setting.Attribute("name").Value] = setting.Element("value").Value;
-        }
 
         // what Program.Main sets on frmChoose once the user's licence holds
         public static void SignIn()
