@@ -49,22 +49,22 @@ namespace BarList.Tests
                 Assert.False(((byte[])row[0]).SequenceEqual(blank));
         }
 
-        [Fact]
-        public void ListExportedToCsvImportsBackWithItsBarsAndParameters()
+        // list 1 exported by frmDuplicateSaveAs to a file of the given kind, then imported with shapes as a new list
+        private static void ExportedListImportsBack(string extension, Action<frmDuplicateSaveAs> export)
         {
             Db.SignIn();
             Db.SampleList();
-            string file = Path.Combine(exportDir, "List 1 " + DateTime.Now.ToString("ddMMyyyy") + ".csv");
+            string file = Path.Combine(exportDir, "List 1 " + DateTime.Now.ToString("ddMMyyyy") + extension);
             if (File.Exists(file)) File.Delete(file);
             frmDuplicateSaveAs.user = "engineer";
             frmDuplicateSaveAs.list = "1";
             frmDuplicateSaveAs.LanguageKeys = frmChoose.LanguageKeys;
             using (Ui ui = new Ui())
             {
-                frmDuplicateSaveAs export = new frmDuplicateSaveAs();
-                export.Show();
-                Ui.Click(export, "btnBarlist2Barlist");
-                export.Close();
+                frmDuplicateSaveAs form = new frmDuplicateSaveAs();
+                form.Show();
+                export(form);
+                form.Close();
             }
             Assert.True(File.Exists(file));
 
@@ -74,28 +74,16 @@ namespace BarList.Tests
         }
 
         [Fact]
+        public void ListExportedToCsvImportsBackWithItsBarsAndParameters()
+        {
+            ExportedListImportsBack(".csv", form => Ui.Click(form, "btnBarlist2Barlist"));
+        }
+
+        [Fact]
         public void WorkbookInTheExportLayoutImportsWithShapes()
         {
-            Db.SignIn();
-            Db.SampleList();
-            string file = Path.Combine(exportDir, "List 1 " + DateTime.Now.ToString("ddMMyyyy") + ".xls");
-            if (File.Exists(file)) File.Delete(file);
-            frmDuplicateSaveAs.user = "engineer";
-            frmDuplicateSaveAs.list = "1";
-            frmDuplicateSaveAs.LanguageKeys = frmChoose.LanguageKeys;
-            using (Ui ui = new Ui())
-            {
-                // the export to Excel is hidden on the form; its handler writes the workbook all the same
-                frmDuplicateSaveAs export = new frmDuplicateSaveAs();
-                export.Show();
-                Ui.Call(export, "btnExport_Click", export, EventArgs.Empty);
-                export.Close();
-            }
-            Assert.True(File.Exists(file));
-
-            Assert.Equal(3, Import(file, true, "Slab A from Excel"));
-            Assert.Equal(Bars("Slab A"), Bars("Slab A from Excel"));
-            AssertDrawnImages("Slab A from Excel");
+            // the export to Excel is hidden on the form; its handler writes the workbook all the same
+            ExportedListImportsBack(".xls", form => Ui.Call(form, "btnExport_Click", form, EventArgs.Empty));
         }
 
         [Fact]
