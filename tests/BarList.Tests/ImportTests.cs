@@ -86,15 +86,14 @@ namespace BarList.Tests
             ExportedListImportsBack(".xls", form => Ui.Call(form, "btnExport_Click", form, EventArgs.Empty));
         }
 
-        [Fact]
-        public void WorkbookOfStraightBarsImportsWithoutShapes()
+        // a one-sheet workbook of three straight bars (bar id, steel type, diameter, quantity, length in cm)
+        private static string StraightBars(string steel1, string steel2)
         {
-            Db.SignIn();
             Directory.CreateDirectory(exportDir);
             string file = Path.Combine(exportDir, "straight.xls");
             NPOI.HSSF.UserModel.HSSFWorkbook workbook = new NPOI.HSSF.UserModel.HSSFWorkbook();
             NPOI.SS.UserModel.ISheet sheet = workbook.CreateSheet("bars");
-            object[,] cells = { { "Bar", "Steel", "Diameter", "Quantity", "Length" }, { 1, "B500", 12, 10, 250 }, { 2, "b400", 16, 4, 600 }, { 3, "B500", 10, 20, 120 } };
+            object[,] cells = { { "Bar", "Steel", "Diameter", "Quantity", "Length" }, { 1, steel1, 12, 10, 250 }, { 2, steel2, 16, 4, 600 }, { 3, steel1, 10, 20, 120 } };
             for (int r = 0; r < 4; r++)
                 for (int c = 0; c < 5; c++)
                 {
@@ -103,12 +102,44 @@ namespace BarList.Tests
                     else cell.SetCellValue((int)cells[r, c]);
                 }
             using (FileStream stream = File.Create(file)) workbook.Write(stream);
+            return file;
+        }
 
+        [Fact]
+        public void WorkbookOfStraightBarsImportsWithoutShapes()
+        {
+            Db.SignIn();
+            string file = StraightBars("B500", "b400");
             Assert.Equal(3, Import(file, false, "Straight bars"));
             DataTable bars = Db.Query("select b.barid, b.steeltype, b.diameter, b.quantity, b.totallength, b.totalweight, p.value from t_bars b join t_bar_parameters p on p.barid = b.oid order by b.barid");
             Assert.Equal(new[] { "1|1|12|10|25|22.2|250", "2|2|16|4|24|37.92|600", "3|1|10|20|24|14.808|120" },
                 bars.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray());
             AssertDrawnImages("Straight bars");
+        }
+    
+        [Fact]
+        public void StraightBarOfAnUnknownSteelMakesNoList()
+        {
+            Db.SignIn();
+            string file = StraightBars("B500", "S235");
+            frmChoose menu = new frmChoose();
+            using (Ui ui = new Ui())
+            {
+                menu.Show();
+                ui.When<frmList>(f => { Ui.SetText(f, "txtListName", "Straight bars"); Ui.Click(f, "btnNewList"); })
+                  .When<frmImportList>(f =>
+                  {
+                      Ui.Get<RadioButton>(f, "rbWithoutShapes").Checked = true;
+                      Ui.SetText(f, "lblImport", file);
+                      Ui.Click(f, "btnImport");
+                      Ui.Click(f, "btnCancel");
+                  })
+                  .When<frmList>(f => f.Close())
+                  .When<frmList>(f => f.Close());
+                Ui.Click(menu, "btnChooseBarlist");
+                Assert.Single(ui.Messages);
+            }
+            Assert.Equal(0L, Db.Scalar("select count(*) from t_list"));
         }
     }
 }

@@ -82,5 +82,17 @@ namespace BarList.Tests
             }
             Assert.False(File.Exists(file));
         }
+    
+        [Fact]
+        public void FreeTextKeepsTheReportsThatMentionIt()
+        {
+            Project();
+            using (Ui ui = new Ui())
+                Run(f => { Ui.SetText(f, "txtFreeText", "crane"); ChooseColumns(f, "llbReportDate", "lblRemark"); Ui.Click(f, "btnGenerateTemplateXLS"); }, f => { }, ui);
+            ISheet sheet;
+            using (FileStream stream = File.OpenRead(file)) sheet = new HSSFWorkbook(stream).GetSheetAt(0);
+            Assert.Equal(1, sheet.LastRowNum);
+            Assert.Equal("03-11-2026", sheet.GetRow(1).GetCell(0).StringCellValue);
+        }
     }
 }
