@@ -227,7 +227,7 @@ namespace BarList
                 string fileName = Path.Combine(dir, reportNameGlb + ".pdf");
                 using (FileStream stream = new FileStream(fileName, FileMode.Create))
                 {
-                    Document document = new Document(PageSize.A4, 20, 20, 130, 110);
+                    Document document = new Document(PageSize.A4, 20, 20, 165, 110);
                     PdfWriter writer = PdfWriter.GetInstance(document, stream);
                     writer.PageEvent = new PDFFooter { header = header, footer = footer, reportTextParam1 = LanguageKeys["reportTextParam1"], reportTextParam2 = LanguageKeys["reportTextParam2"] };
                     document.Open();

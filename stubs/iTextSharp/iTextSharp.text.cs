@@ -231,7 +231,7 @@ namespace iTextSharp.text
                     foreach (string word in paragraphs[p].Split(' '))
                     {
                         TextLine line = lines[lines.Count - 1];
-                        string piece = line.Runs.Count > 0 || line.Width > 0 ? " " + word : word;
+                        string piece = line.Width > 0 ? " " + word : word;
                         float pieceWidth = (float)Graphics.MeasureString(piece, run.font.XFont).Width;
                         if (line.Width > 0 && line.Width + pieceWidth > width)
                         {
