@@ -57,8 +57,6 @@ namespace BarList.Tests
             if (!done()) throw new TimeoutException("the UI did not get there");
         }
 
-        public int StepsLeft => steps.Count;
-
         private void Tick(object sender, EventArgs e)
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
