@@ -57,11 +57,11 @@ namespace BarList
         {
             InitializeComponent();
         }
-        //this function transfers the data from old DB to new DB.
-        private void TransferDataFromOldToNewDB()
+        //this function transfers the data from old DB to new DB; false when the data could not be moved and the old DB has to be kept.
+        private bool TransferDataFromOldToNewDB()
         {
             if(!File.Exists(Path.Combine(Application.StartupPath, "data-old.sqlite")))
-                return;
+                return false;
             string oldDBconnectstring = @"Data Source=" + Path.Combine(Application.StartupPath, "data-old.sqlite") + ";Version=3;New=False;Compress=True;";
             SQLiteConnection oldDBconnection = new SQLiteConnection(oldDBconnectstring);
             DataSet data = new DataSet();
@@ -94,6 +94,7 @@ namespace BarList
             {
                 if (oldDBconnection.State == ConnectionState.Open)
                     oldDBconnection.Close();
+                return false;
             }
             //transfer data to new working database
             try
@@ -154,6 +155,7 @@ namespace BarList
             {
                 if (conn.thisConnection.State == ConnectionState.Open)
                     conn.thisConnection.Close();
+                return false;
             }
             //transfer templates to new working database
             try
@@ -224,6 +226,7 @@ namespace BarList
                         conn.thisConnection.Close();
                 }
             }
+            return true;
         }
 
         private void KillProcessLockingFile(string filePath)
@@ -339,9 +342,10 @@ namespace BarList
             {
                 if (is_data_to_be_loaded())
                 {
-                    TransferDataFromOldToNewDB();
+                    bool isTransferred = TransferDataFromOldToNewDB();
                     GC.Collect();
-                    deleteOldDB();
+                    if (isTransferred)
+                        deleteOldDB();
                 }
                 else {
                     deleteOldDB();

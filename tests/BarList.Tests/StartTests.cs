@@ -84,5 +84,41 @@ namespace BarList.Tests
                 Assert.Equal(1L, Db.Scalar("select count(*) from data_loaded"));
             }
         }
+
+        // a file that is no database, and last year's database whose recent list has no unit (so its copy fails):
+        // the old file stays for the next start, and the new database keeps its lists and templates
+        [Fact]
+        public void OldDatabaseThatCannotBeMovedIsKept()
+        {
+            string old = Path.Combine(Application.StartupPath, "data-old.sqlite");
+            Action[] oldFiles = {
+                () => File.WriteAllText(old, "not a database"),
+                () => { OldDatabase(old, "Recent"); using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + old + ";Version=3;")) { conn.Open(); new SQLiteCommand("update t_list set unit = null", conn).ExecuteNonQuery(); } }
+            };
+            foreach (Action oldFile in oldFiles)
+            {
+                Db.SignIn();
+                Db.SampleList();
+                Db.Exec("insert into t_templates values (1, 'P-9', 'Depot', 'Build Co', 'Ben', '2026-11-01', 1, 'Eilat')");
+                oldFile();
+                try
+                {
+                    using (Ui ui = new Ui())
+                    {
+                        frmChoose menu = new frmChoose();
+                        menu.Show();
+                        menu.Close();
+                    }
+                    Assert.True(File.Exists(old));
+                    Assert.Equal("Slab A", Db.Scalar("select group_concat(list) from t_list"));
+                    Assert.Equal("Depot", Db.Scalar("select group_concat(projectName) from t_templates"));
+                    Assert.Equal(0L, Db.Scalar("select count(*) from sqlite_master where name = 'data_loaded'"));
+                }
+                finally
+                {
+                    File.Delete(old);
+                }
+            }
+        }
     }
 }
