@@ -52,12 +52,12 @@ namespace BarList
 
                 long id = conn.thisConnection.LastInsertRowId;
 
-                sSQL = "insert into t_bars (`oid`, `barid`, `shapeid`, `name`, `nickname` ,`steeltype`,`diameter`,`diameter2`,`quantity` ,`totalweight`, `totallength`,  `function`,  `project`,  `element` , `location`, `remark`,`date`, `user`,`picture`,`note`,`list`,`bendings`, bareimage)  select " + txtOid.Text + " + row_number() over (ORDER BY barid) rownum, `barid`, `shapeid`, `name`, `nickname` ,  `steeltype`,`diameter`,`diameter2`,`quantity` ,`totalweight`, `totallength`,`function`,  `project`,  `element` , `location`, `remark`, date('now') date, (select id from user where userid = @user) user,`picture`,`note`, " + id.ToString() + " list,`bendings`, bareimage FROM t_bars where list = " + listno.ToString() + " ORDER BY barid";
+                sSQL = "insert into t_bars (`oid`, `barid`, `shapeid`, `name`, `nickname` ,`steeltype`,`diameter`,`diameter2`,`quantity` ,`totalweight`, `totallength`,  `function`,  `project`,  `element` , `location`, `remark`,`date`, `user`,`picture`,`note`,`list`,`bendings`, bareimage)  select " + txtOid.Text + " + row_number() over (ORDER BY barid, oid) rownum, `barid`, `shapeid`, `name`, `nickname` ,  `steeltype`,`diameter`,`diameter2`,`quantity` ,`totalweight`, `totallength`,`function`,  `project`,  `element` , `location`, `remark`, date('now') date, (select id from user where userid = @user) user,`picture`,`note`, " + id.ToString() + " list,`bendings`, bareimage FROM t_bars where list = " + listno.ToString() + " ORDER BY barid";
                 dcmd = new SQLiteCommand(sSQL, conn.thisConnection);
                 dcmd.Parameters.AddWithValue("@user", user);
                 dcmd.ExecuteNonQuery();
 
-                sSQL = "insert into t_bar_parameters (barid, shapeid, parameter, `value`, type, x, y)  SELECT " + txtOid.Text + " +b.barid, a.shapeid, a.parameter, a.`value`, a.type,  a.x, a.y  from t_bar_parameters a, t_bars b  where a.barid = b.oid and a.shapeid = b.shapeid and b.list = " + listno.ToString() + "  ORDER BY b.barid";
+                sSQL = "insert into t_bar_parameters (barid, shapeid, parameter, `value`, type, x, y)  SELECT " + txtOid.Text + " +b.rownum, a.shapeid, a.parameter, a.`value`, a.type,  a.x, a.y  from t_bar_parameters a, (select oid, barid, shapeid, row_number() over (ORDER BY barid, oid) rownum from t_bars where list = " + listno.ToString() + ") b  where a.barid = b.oid and a.shapeid = b.shapeid ORDER BY b.barid";
                 dcmd = new SQLiteCommand(sSQL, conn.thisConnection);
                 dcmd.ExecuteNonQuery();
 
