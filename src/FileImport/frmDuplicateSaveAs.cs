@@ -125,13 +125,17 @@ namespace BarList
         private void bw_DoWork(object sender, DoWorkEventArgs e)
         {
             if (Path.GetExtension(lblImport.Text.Trim()).ToLower().Equals(".csv"))
-                loadCSV();
+                e.Result = loadCSV();
             else
-                loadExcelList();
+                e.Result = loadExcelList();
         }
         private void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             msgForm.Close();
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message, LanguageKeys["BarList"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            if (e.Error != null || e.Result == null)
+                allParameters = null;
         }
         private void btnSave_Click(object sender, EventArgs e)
         {
@@ -778,6 +782,7 @@ namespace BarList
             {
                 trns.Rollback();
                 MessageBox.Show(ex.Message.ToString(), "Error");
+                return null;
             }
             finally
             {

@@ -117,27 +117,39 @@ namespace BarList.Tests
             AssertDrawnImages("Straight bars");
         }
     
+        // each import that fails stays on the import form, with a message for an error, and makes no list: a straight bar
+        // of an unknown steel type; a one-sheet workbook taken for one with shapes; a CSV bar whose parameter has no x; a CSV of no bars
         [Fact]
-        public void StraightBarOfAnUnknownSteelMakesNoList()
+        public void ImportThatFailsMakesNoList()
         {
             Db.SignIn();
-            string file = StraightBars("B500", "S235");
-            frmChoose menu = new frmChoose();
-            using (Ui ui = new Ui())
+            string badCsv = Path.Combine(exportDir, "bad.csv"), emptyCsv = Path.Combine(exportDir, "empty.csv");
+            var imports = new (Func<string> file, bool withShapes, int messages)[] {
+                (() => StraightBars("B500", "S235"), false, 1),
+                (() => StraightBars("B500", "b400"), true, 1),
+                (() => { File.WriteAllText(badCsv, "header\n" + string.Join(",", Enumerable.Range(0, 36).Select(i => i == 34 ? "" : "1")) + "\n"); return badCsv; }, true, 1),
+                (() => { File.WriteAllText(emptyCsv, "header\n"); return emptyCsv; }, true, 0)
+            };
+            foreach (var import in imports)
             {
-                menu.Show();
-                ui.When<frmList>(f => { Ui.SetText(f, "txtListName", "Straight bars"); Ui.Click(f, "btnNewList"); })
-                  .When<frmImportList>(f =>
-                  {
-                      Ui.Get<RadioButton>(f, "rbWithoutShapes").Checked = true;
-                      Ui.SetText(f, "lblImport", file);
-                      Ui.Click(f, "btnImport");
-                      Ui.Click(f, "btnCancel");
-                  })
-                  .When<frmList>(f => f.Close())
-                  .When<frmList>(f => f.Close());
-                Ui.Click(menu, "btnChooseBarlist");
-                Assert.Single(ui.Messages);
+                string file = import.file();
+                frmChoose menu = new frmChoose();
+                using (Ui ui = new Ui())
+                {
+                    menu.Show();
+                    ui.When<frmList>(f => { Ui.SetText(f, "txtListName", "Straight bars"); Ui.Click(f, "btnNewList"); })
+                      .When<frmImportList>(f =>
+                      {
+                          Ui.Get<RadioButton>(f, import.withShapes ? "rbWithShapes" : "rbWithoutShapes").Checked = true;
+                          Ui.SetText(f, "lblImport", file);
+                          Ui.Click(f, "btnImport");
+                          Ui.Click(f, "btnCancel");
+                      })
+                      .When<frmList>(f => f.Close())
+                      .When<frmList>(f => f.Close());
+                    Ui.Click(menu, "btnChooseBarlist");
+                    Assert.Equal(import.messages, ui.Messages.Count);
+                }
             }
             Assert.Equal(0L, Db.Scalar("select count(*) from t_list"));
         }
