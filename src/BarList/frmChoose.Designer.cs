@@ -55,7 +55,7 @@ namespace BarList
             this.btnSapakim.TabIndex = 87;
             this.btnSapakim.Text = "Sapakim";
             this.btnSapakim.UseVisualStyleBackColor = true;
-            this.btnSapakim.Click += new System.EventHandler(this.btnChooseWalls_Click);
+            this.btnSapakim.Click += new System.EventHandler(this.btnSapakim_Click);
             // 
             // btnChooseBarlist
             // 

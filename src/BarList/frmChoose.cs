@@ -440,7 +440,7 @@ namespace BarList
             getList.ShowDialog();
         }
 
-        private void btnChooseWalls_Click(object sender, EventArgs e)
+        private void btnSapakim_Click(object sender, EventArgs e)
         {
             frmFilterSuppliers.LanguageKeys = LanguageKeys;
             frmFilterSuppliers.macAddress = macAddress;

@@ -31,7 +31,7 @@ namespace BarList
             this.txtListNo = new System.Windows.Forms.TextBox();
             this.lblListNo = new System.Windows.Forms.Label();
             this.txtListName = new System.Windows.Forms.TextBox();
-            this.lblLocation = new System.Windows.Forms.Label();
+            this.lblListName = new System.Windows.Forms.Label();
             this.btnSave = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             this.txtOid = new System.Windows.Forms.TextBox();
@@ -64,17 +64,17 @@ namespace BarList
             this.txtListName.Name = "txtListName";
             this.txtListName.Size = new System.Drawing.Size(183, 26);
             this.txtListName.TabIndex = 1;
-            this.txtListName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtLocation_KeyPress);
+            this.txtListName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtListName_KeyPress);
             // 
-            // lblLocation
+            // lblListName
             // 
-            this.lblLocation.AutoSize = true;
-            this.lblLocation.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.lblLocation.Location = new System.Drawing.Point(52, 71);
-            this.lblLocation.Name = "lblLocation";
-            this.lblLocation.Size = new System.Drawing.Size(63, 13);
-            this.lblLocation.TabIndex = 27;
-            this.lblLocation.Text = "List Name";
+            this.lblListName.AutoSize = true;
+            this.lblListName.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
+            this.lblListName.Location = new System.Drawing.Point(52, 71);
+            this.lblListName.Name = "lblListName";
+            this.lblListName.Size = new System.Drawing.Size(63, 13);
+            this.lblListName.TabIndex = 27;
+            this.lblListName.Text = "List Name";
             // 
             // btnSave
             // 
@@ -116,7 +116,7 @@ namespace BarList
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnSave);
             this.Controls.Add(this.txtListName);
-            this.Controls.Add(this.lblLocation);
+            this.Controls.Add(this.lblListName);
             this.Controls.Add(this.txtListNo);
             this.Controls.Add(this.lblListNo);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
@@ -134,7 +134,7 @@ namespace BarList
         private System.Windows.Forms.TextBox txtListNo;
         private System.Windows.Forms.Label lblListNo;
         private System.Windows.Forms.TextBox txtListName;
-        private System.Windows.Forms.Label lblLocation;
+        private System.Windows.Forms.Label lblListName;
         private System.Windows.Forms.Button btnSave;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.TextBox txtOid;

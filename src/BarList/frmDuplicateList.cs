@@ -118,7 +118,7 @@ namespace BarList
             }
         }
 
-        private void txtLocation_KeyPress(object sender, KeyPressEventArgs e)
+        private void txtListName_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == (char)Keys.Return && txtListName.Text.Trim().Length > 0)
             {

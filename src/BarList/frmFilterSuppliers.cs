@@ -680,7 +680,7 @@ namespace BarList
             filtered_locations = new Dictionary<string, string>();
         }
 
-        private void frmSteelType_Load(object sender, EventArgs e)
+        private void frmFilterSuppliers_Load(object sender, EventArgs e)
         {
             try
             {
@@ -2105,7 +2105,7 @@ namespace BarList
             this.MinimizeBox = false;
             this.Name = "frmFilterSuppliers";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmFilterSuppliers_FormClosing);
-            this.Load += new System.EventHandler(this.frmSteelType_Load);
+            this.Load += new System.EventHandler(this.frmFilterSuppliers_Load);
             this.Shown += new System.EventHandler(this.frmFilterSuppliers_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.dgbProduct)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pbImage)).EndInit();

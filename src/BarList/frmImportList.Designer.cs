@@ -86,7 +86,7 @@ namespace BarList
             this.Controls.Add(this.btnImport);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Name = "frmImportList";
-            this.Load += new System.EventHandler(this.frmDuplicateSaveAs_Load);
+            this.Load += new System.EventHandler(this.frmImportList_Load);
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();
             this.ResumeLayout(false);

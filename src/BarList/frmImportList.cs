@@ -338,7 +338,7 @@ namespace BarList
             }
             return maxOid;
         }
-        private void frmDuplicateSaveAs_Load(object sender, EventArgs e)
+        private void frmImportList_Load(object sender, EventArgs e)
         {
             try
             {

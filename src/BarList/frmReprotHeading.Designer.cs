@@ -201,7 +201,7 @@ namespace BarList
             resources.ApplyResources(this.btnFilterSupplier, "btnFilterSupplier");
             this.btnFilterSupplier.Name = "btnFilterSupplier";
             this.btnFilterSupplier.UseVisualStyleBackColor = true;
-            this.btnFilterSupplier.Click += new System.EventHandler(this.btnSendThisOrder_Click);
+            this.btnFilterSupplier.Click += new System.EventHandler(this.btnFilterSupplier_Click);
             // 
             // cbShapeColEmpty
             // 

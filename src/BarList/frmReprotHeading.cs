@@ -259,7 +259,7 @@ namespace BarList
             }
         }
        
-        private void btnSendThisOrder_Click(object sender, EventArgs e)
+        private void btnFilterSupplier_Click(object sender, EventArgs e)
         {
             
             frmFilterSuppliers.LanguageKeys = LanguageKeys;
