@@ -308,7 +308,7 @@ namespace BarList
                 Microsoft.Office.Interop.Excel.Worksheet excelWorksheet = null;
 
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                string Query = null;
+                string fileName = null;
                 try
                 {
                     using (System.Data.SQLite.SQLiteDataReader rdr = cmd.ExecuteReader())
@@ -389,8 +389,8 @@ namespace BarList
                         excelWorksheet.Rows.AutoFit();
                         excelWorksheet.Columns.AutoFit();
                     }
-                    Query = "List " + id.ToString() + " " + System.DateTime.Now.Day.ToString().PadLeft(2, '0') + System.DateTime.Now.Month.ToString().PadLeft(2, '0') + System.DateTime.Now.Year.ToString() + ".xls";
-                    fileNameWithPath = System.IO.Path.Combine(pdfDirectory, Query);
+                    fileName = "List " + id.ToString() + " " + System.DateTime.Now.Day.ToString().PadLeft(2, '0') + System.DateTime.Now.Month.ToString().PadLeft(2, '0') + System.DateTime.Now.Year.ToString() + ".xls";
+                    fileNameWithPath = System.IO.Path.Combine(pdfDirectory, fileName);
 
                     excelWorkbook.SaveAs(fileNameWithPath, Microsoft.Office.Interop.Excel.XlFileFormat.xlWorkbookNormal,
                         missing, missing, missing, missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlExclusive, missing, missing, missing, missing, missing);
@@ -408,13 +408,13 @@ namespace BarList
                     string fullPathName = fileNameWithPath;
                     if (!System.IO.File.Exists(fullPathName))
                     {
-                        Query = "";
+                        fileName = "";
                         return;
                     }
                     string args = "/select, " + fullPathName;
                     System.Diagnostics.Process.Start("explorer.exe", args);
                     this.Close();
-                    Query = "";
+                    fileName = "";
                 }
                 catch (Exception err2)
                 {
@@ -470,7 +470,7 @@ namespace BarList
             }
             int id = int.Parse(list);
             string sql = "";
-            string fiinalname = "";
+            string listNameColumn = "";
             string pdfDirectory = System.IO.Path.Combine(pdfDir, user);
 
             if (!System.IO.Directory.Exists(pdfDirectory))
@@ -478,9 +478,9 @@ namespace BarList
                 System.IO.Directory.CreateDirectory(pdfDirectory);
             }
             if (txtListName.Text.Trim().Length > 1)
-                fiinalname = "@listname as listname";
+                listNameColumn = "@listname as listname";
             else
-                fiinalname = "l.list as listname";
+                listNameColumn = "l.list as listname";
 
             string locationfilter = "";
             if (txtLocationFilter.Text.Trim().Length > 0)
@@ -488,7 +488,7 @@ namespace BarList
                 locationfilter = " and b.location like '%' || @location || '%'";
             }
 
-            sql = "select  " + fiinalname + ", l.project listproject, `owner`, info, date('now') postdate, (select id from user where upper(userid) = @user) listuser, unit,b.oid boid, b.`barid` bbarid,  b.`shapeid` bshapeid,  `name`,  `nickname`,  `steeltype`,  `diameter`,  `quantity`,  `totalweight`,   `totallength` ,  `function`,  b.`project`,  `element`,  `location`,  `remark` ,  `date`,   `user` ,   `note`,  b.`list` listid ,  `bendings`,  `diameter2`,bp.* from t_list l, t_bars b, t_bar_parameters bp where l.id = @id"
+            sql = "select  " + listNameColumn + ", l.project listproject, `owner`, info, date('now') postdate, (select id from user where upper(userid) = @user) listuser, unit,b.oid boid, b.`barid` bbarid,  b.`shapeid` bshapeid,  `name`,  `nickname`,  `steeltype`,  `diameter`,  `quantity`,  `totalweight`,   `totallength` ,  `function`,  b.`project`,  `element`,  `location`,  `remark` ,  `date`,   `user` ,   `note`,  b.`list` listid ,  `bendings`,  `diameter2`,bp.* from t_list l, t_bars b, t_bar_parameters bp where l.id = @id"
                 + locationfilter + " and b.list = l.id and b.oid = bp.barid and b.shapeid= bp.shapeid " +
                 " order by b.list, b.barid";
             string fileNameWithPath = "";
@@ -509,7 +509,7 @@ namespace BarList
                 conn.thisConnection.Open();
 
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                string Query = null;
+                string fileName = null;
                 try
                 {
                     using (System.Data.SQLite.SQLiteDataReader rdr = cmd.ExecuteReader())
@@ -531,8 +531,8 @@ namespace BarList
                         }
                     }
                     conn.thisConnection.Close();
-                    Query = "List " + id.ToString() + " " + System.DateTime.Now.Day.ToString().PadLeft(2, '0') + System.DateTime.Now.Month.ToString().PadLeft(2, '0') + System.DateTime.Now.Year.ToString() + ".csv";
-                    fileNameWithPath = System.IO.Path.Combine(pdfDirectory, Query);
+                    fileName = "List " + id.ToString() + " " + System.DateTime.Now.Day.ToString().PadLeft(2, '0') + System.DateTime.Now.Month.ToString().PadLeft(2, '0') + System.DateTime.Now.Year.ToString() + ".csv";
+                    fileNameWithPath = System.IO.Path.Combine(pdfDirectory, fileName);
 
                     using (System.IO.StreamWriter sw = new System.IO.StreamWriter(fileNameWithPath, false, System.Text.Encoding.Unicode))
                     {
@@ -544,13 +544,13 @@ namespace BarList
                     string fullPathName = fileNameWithPath;
                     if (!System.IO.File.Exists(fullPathName))
                     {
-                        Query = "";
+                        fileName = "";
                         return;
                     }
                     string args = "/select, " + fullPathName;
                     System.Diagnostics.Process.Start("explorer.exe", args);
                     this.Close();
-                    Query = "";
+                    fileName = "";
                 }
                 catch (Exception)
                 {

@@ -4,12 +4,12 @@ using System.Collections.Generic;
 {
     public class modelWall
     {
-        private string shape_id;
+        private string wall_id;
 
         public string Wall_id
         {
-            get { return shape_id; }
-            set { shape_id = value; }
+            get { return wall_id; }
+            set { wall_id = value; }
         }
         private string wall_code;
 

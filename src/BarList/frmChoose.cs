@@ -448,9 +448,9 @@ namespace BarList
             {
                 frmFilterSuppliers.lang = "he-IL";
             }
-            var getList = new frmFilterSuppliers();
-            getList.ShowDialog();
-            getList.Dispose();
+            var form = new frmFilterSuppliers();
+            form.ShowDialog();
+            form.Dispose();
         }
 
         private void btnTemplate_Click(object sender, EventArgs e)
@@ -463,9 +463,9 @@ namespace BarList
             frmTemplates.LanguageKeys = LanguageKeys;
             frmTemplates.rptLanguageKeys = rptLanguageKeys;
             frmTemplates.user = user;
-            var getList = new frmTemplates();
-            getList.Closed += (s, args) => this.BeginInvoke((Action)this.Close); // Mono ignores Close on a form that a modal dialog disables
-            getList.ShowDialog();
+            var form = new frmTemplates();
+            form.Closed += (s, args) => this.BeginInvoke((Action)this.Close); // Mono ignores Close on a form that a modal dialog disables
+            form.ShowDialog();
         }
 
         private void btnGoToWebsite_Click(object sender, EventArgs e)

@@ -244,8 +244,8 @@ namespace BarList
 
             model mod = null;
             bool flag = false;
-            string tempP;
-            int iWepSuppliers = 1;
+            string product;
+            int rowNumber = 1;
             DateTime expiryDate = new DateTime(1971, 1, 1);
             string[] formats = {
                         "d/M/yyyy",
@@ -254,7 +254,7 @@ namespace BarList
                         "d/MM/yyyy" };
 
             Regex CSVParser = new Regex("(?:^|,)(\"(?:[^\"]+|\"\")*\"|[^,]*)");
-            Regex CSVParser2 = new Regex("(?:^|\t)(\"(?:[^\"]+|\"\")*\"|[^\t]*)", RegexOptions.Compiled);
+            Regex TabParser = new Regex("(?:^|\t)(\"(?:[^\"]+|\"\")*\"|[^\t]*)", RegexOptions.Compiled);
             string rline = "";
             products = new Dictionary<string, string>();
             Dictionary<string, string> missingImages = new Dictionary<string, string>();
@@ -274,28 +274,28 @@ namespace BarList
                             mod = new model();
                             rline = rw.ReadLine();
                             rline = rline.Replace("\"\"", "");
-                            MatchCollection collection22 = CSVParser.Matches(rline);
+                            MatchCollection fields = CSVParser.Matches(rline);
 
-                            if (collection22.Count < 6)
+                            if (fields.Count < 6)
                             {
-                                collection22 = CSVParser2.Matches(rline);
+                                fields = TabParser.Matches(rline);
                             }
-                            if (collection22.Count >= 6)
+                            if (fields.Count >= 6)
                             {
 
-                                mod.Name = collection22[0].ToString().Replace("\"", "").Trim();
-                                DateTime.TryParseExact(collection22[5].ToString().TrimStart(',').Trim().Replace("\"", "").Replace(".", "/"), formats, new System.Globalization.CultureInfo("en-GB"), System.Globalization.DateTimeStyles.None, out expiryDate);
-                                mod.Bendings = expiryDate < DateTime.Now ? "" : collection22[1].ToString().TrimStart(',').Trim();
-                                mod.Location = collection22[2].ToString().Replace("\"", "").TrimStart(',').Trim().Replace("'", "''");
-                                mod.Project = collection22[3].ToString().Replace("\"", "").TrimStart(',').Trim();
-                                mod.Shapeid = collection22[4].ToString().Replace("\"", "").TrimStart(',').Trim();
-                                mod.Element = collection22[5].ToString().Replace("\"", "").TrimStart(',').Trim();
-                                if (collection22.Count > 6) mod.Function = collection22[6].ToString().Replace("\"", "").TrimStart(',').Trim();
+                                mod.Name = fields[0].ToString().Replace("\"", "").Trim();
+                                DateTime.TryParseExact(fields[5].ToString().TrimStart(',').Trim().Replace("\"", "").Replace(".", "/"), formats, new System.Globalization.CultureInfo("en-GB"), System.Globalization.DateTimeStyles.None, out expiryDate);
+                                mod.Bendings = expiryDate < DateTime.Now ? "" : fields[1].ToString().TrimStart(',').Trim();
+                                mod.Location = fields[2].ToString().Replace("\"", "").TrimStart(',').Trim().Replace("'", "''");
+                                mod.Project = fields[3].ToString().Replace("\"", "").TrimStart(',').Trim();
+                                mod.Shapeid = fields[4].ToString().Replace("\"", "").TrimStart(',').Trim();
+                                mod.Element = fields[5].ToString().Replace("\"", "").TrimStart(',').Trim();
+                                if (fields.Count > 6) mod.Function = fields[6].ToString().Replace("\"", "").TrimStart(',').Trim();
 
-                                if (collection22.Count > 7)
+                                if (fields.Count > 7)
                                 {
                                     //Diameter needs to find based on location
-                                    if (collection22[7].ToString().TrimStart(',').Replace("\"", "").Trim().Length < 1)
+                                    if (fields[7].ToString().TrimStart(',').Replace("\"", "").Trim().Length < 1)
                                     {
                                         if (locations.ContainsKey((mod.Location.Trim().ToLower())))
                                         {
@@ -305,8 +305,8 @@ namespace BarList
                                     }
                                     else
                                     {
-                                        mod.Diameter = collection22[7].ToString().TrimStart(',').Replace("\"", "").Trim();
-                                        mod.Diameter2 = collection22[8].ToString().TrimStart(',').Replace("\"", "").Trim();
+                                        mod.Diameter = fields[7].ToString().TrimStart(',').Replace("\"", "").Trim();
+                                        mod.Diameter2 = fields[8].ToString().TrimStart(',').Replace("\"", "").Trim();
                                     }
 
 
@@ -317,40 +317,40 @@ namespace BarList
                                     continue;
                                 }
 
-                                if (collection22.Count > 9)
+                                if (fields.Count > 9)
                                 {
-                                    mod.Image = collection22[9].ToString().TrimStart(',').Replace("\"", "").Trim();
+                                    mod.Image = fields[9].ToString().TrimStart(',').Replace("\"", "").Trim();
                                 }
 
-                                if (collection22.Count > 10)
+                                if (fields.Count > 10)
                                 {
-                                    mod.Nickname = collection22[10].ToString().TrimStart(',').Replace("\"", "").Trim();
+                                    mod.Nickname = fields[10].ToString().TrimStart(',').Replace("\"", "").Trim();
                                 }
 
-                                if (collection22.Count > 11)
+                                if (fields.Count > 11)
                                 {
-                                    mod.Note = collection22[11].ToString().TrimStart(',').Replace("\"", "").Trim();
+                                    mod.Note = fields[11].ToString().TrimStart(',').Replace("\"", "").Trim();
                                 }
-                                if (collection22.Count > 12)
+                                if (fields.Count > 12)
                                 {
-                                    mod.ItemNumber = collection22[12].ToString().TrimStart(',').Replace("\"", "").Trim();
+                                    mod.ItemNumber = fields[12].ToString().TrimStart(',').Replace("\"", "").Trim();
                                 }
 
-                                if (collection22.Count > 13)
+                                if (fields.Count > 13)
                                 {
-                                    mod.BareImage = collection22[13].ToString().TrimStart(',').Replace("\"", "").Trim();
+                                    mod.BareImage = fields[13].ToString().TrimStart(',').Replace("\"", "").Trim();
                                 }
                                 mod.BareImage = mod.BareImage.Equals("") ? priorty_max_value : mod.BareImage;
 
                                 if (!products.ContainsKey(mod.Note) && mod.Note.Length > 0)
                                 {
                                     var matches = CSVParser.Matches(mod.Note);
-                                    foreach (var match2 in matches)
+                                    foreach (var match in matches)
                                     {
-                                        tempP = match2.ToString().TrimStart(',').Trim();
-                                        if (!products.ContainsKey(tempP) && tempP.Length > 0)
+                                        product = match.ToString().TrimStart(',').Trim();
+                                        if (!products.ContainsKey(product) && product.Length > 0)
                                         {
-                                            products.Add(tempP, tempP);
+                                            products.Add(product, product);
                                         }
                                     }
                                 }
@@ -387,12 +387,12 @@ namespace BarList
 
 
                                 }
-                                Suppliers.Add(iWepSuppliers.ToString(), mod);
-                                iWepSuppliers++;
+                                Suppliers.Add(rowNumber.ToString(), mod);
+                                rowNumber++;
                             }
                             else
                             {
-                                Console.Write(collection22);
+                                Console.Write(fields);
                             }
                         }
                         catch (Exception ex22)
@@ -420,8 +420,8 @@ namespace BarList
 
             model mod = null;
             bool flag = false;
-            string tempP;
-            int iWepSuppliers = 1;
+            string product;
+            int rowNumber = 1;
             DateTime expiryDate = new DateTime(1971, 1, 1);
             string[] formats = {
                         "d/M/yyyy",
@@ -430,9 +430,9 @@ namespace BarList
                         "d/MM/yyyy" };
 
             Regex CSVParser = new Regex("(?:^|,)(\"(?:[^\"]+|\"\")*\"|[^,]*)");
-            Regex CSVParser2 = new Regex("(?:^|\t)(\"(?:[^\"]+|\"\")*\"|[^\t]*)", RegexOptions.Compiled);
+            Regex TabParser = new Regex("(?:^|\t)(\"(?:[^\"]+|\"\")*\"|[^\t]*)", RegexOptions.Compiled);
             string rline = "";
-            Dictionary<string, string> locations = new Dictionary<string, string>();
+            Dictionary<string, string> missingImages = new Dictionary<string, string>();
 
             using (StreamReader rw = new StreamReader(csvPriceFileName))
             {
@@ -450,55 +450,55 @@ namespace BarList
                             mod = new model();
                             rline = rw.ReadLine();
                             rline = rline.Replace("\"\"", "");
-                            MatchCollection collection22 = CSVParser.Matches(rline);
+                            MatchCollection fields = CSVParser.Matches(rline);
 
-                            if (collection22.Count < 6)
+                            if (fields.Count < 6)
                             {
-                                collection22 = CSVParser2.Matches(rline);
+                                fields = TabParser.Matches(rline);
                             }
-                            if (collection22.Count >= 6)
+                            if (fields.Count >= 6)
                             {
 
-                                mod.Name = collection22[0].ToString().Replace("\"", "").Trim();
-                                mod.Bendings = collection22[1].ToString().Replace("\"", "").TrimStart(',').Trim().Replace("'", "''");
-                                mod.Location = collection22[2].ToString().Replace("\"", "").TrimStart(',').Trim().Replace("'", "''");
-                                mod.Project = collection22[3].ToString().Replace("\"", "").TrimStart(',').Trim();
-                                mod.Shapeid = collection22[4].ToString().Replace("\"", "").TrimStart(',').Trim();
-                                mod.Element = collection22[5].ToString().Replace("\"", "").TrimStart(',').Trim();
-                                if (collection22.Count > 6) mod.Function = collection22[6].ToString().Replace("\"", "").TrimStart(',').Trim().Replace("שח", "ש\"ח");
+                                mod.Name = fields[0].ToString().Replace("\"", "").Trim();
+                                mod.Bendings = fields[1].ToString().Replace("\"", "").TrimStart(',').Trim().Replace("'", "''");
+                                mod.Location = fields[2].ToString().Replace("\"", "").TrimStart(',').Trim().Replace("'", "''");
+                                mod.Project = fields[3].ToString().Replace("\"", "").TrimStart(',').Trim();
+                                mod.Shapeid = fields[4].ToString().Replace("\"", "").TrimStart(',').Trim();
+                                mod.Element = fields[5].ToString().Replace("\"", "").TrimStart(',').Trim();
+                                if (fields.Count > 6) mod.Function = fields[6].ToString().Replace("\"", "").TrimStart(',').Trim().Replace("שח", "ש\"ח");
 
-                                if (collection22.Count > 7) mod.Diameter = collection22[7].ToString().Replace("\"", "").TrimStart(',').Trim();
-                                if (collection22.Count > 8) mod.Diameter2 = collection22[8].ToString().Replace("\"", "").TrimStart(',').Trim();
+                                if (fields.Count > 7) mod.Diameter = fields[7].ToString().Replace("\"", "").TrimStart(',').Trim();
+                                if (fields.Count > 8) mod.Diameter2 = fields[8].ToString().Replace("\"", "").TrimStart(',').Trim();
 
-                                if (collection22.Count > 9)
+                                if (fields.Count > 9)
                                 {
-                                    mod.Image = collection22[9].ToString().TrimStart(',').Replace("\"", "").Trim();
+                                    mod.Image = fields[9].ToString().TrimStart(',').Replace("\"", "").Trim();
                                 }
 
-                                if (collection22.Count > 10)
+                                if (fields.Count > 10)
                                 {
-                                    mod.Nickname = collection22[10].ToString().TrimStart(',').Replace("\"", "").Trim();
+                                    mod.Nickname = fields[10].ToString().TrimStart(',').Replace("\"", "").Trim();
                                 }
 
-                                if (collection22.Count > 11)
+                                if (fields.Count > 11)
                                 {
-                                    mod.Note = collection22[11].ToString().TrimStart(',').Replace("\"", "").Trim();
+                                    mod.Note = fields[11].ToString().TrimStart(',').Replace("\"", "").Trim();
                                 }
-                                if (collection22.Count > 12)
+                                if (fields.Count > 12)
                                 {
-                                    mod.ItemNumber = collection22[12].ToString().TrimStart(',').Replace("\"", "").Trim();
+                                    mod.ItemNumber = fields[12].ToString().TrimStart(',').Replace("\"", "").Trim();
                                 }
 
-                                if (collection22.Count > 13)
+                                if (fields.Count > 13)
                                 {
-                                    mod.BareImage = collection22[13].ToString().TrimStart(',').Replace("\"", "").Trim();
+                                    mod.BareImage = fields[13].ToString().TrimStart(',').Replace("\"", "").Trim();
                                 }
 
                                 if (mod.Diameter2.Trim().Length < 1) mod.Diameter2 = "default.png";
                                 //checking image exists
                                 if (mod.Diameter2.Trim().Length > 0)
                                 {
-                                    if (!locations.ContainsKey(mod.Diameter2))
+                                    if (!missingImages.ContainsKey(mod.Diameter2))
                                     {
                                         if (!File.Exists(Path.Combine(Application.StartupPath, "image", mod.Diameter2)))
                                         {
@@ -510,19 +510,19 @@ namespace BarList
                                             }
                                             catch
                                             {
-                                                locations.Add(mod.Diameter2, mod.Diameter2);
+                                                missingImages.Add(mod.Diameter2, mod.Diameter2);
                                                 mod.Diameter2 = "";
                                             }
                                         }
                                     }
                                 }
 
-                                Prices.Add(iWepSuppliers.ToString(), mod);
-                                iWepSuppliers++;
+                                Prices.Add(rowNumber.ToString(), mod);
+                                rowNumber++;
                             }
                             else
                             {
-                                Console.Write(collection22);
+                                Console.Write(fields);
                             }
                         }
                         catch (Exception ex22)
@@ -866,7 +866,7 @@ namespace BarList
                     string xp;
                     string yp;
                     string[] loc = cmbLocation.SelectedValue.ToString().Split('|');
-                    double tempSq = 0;
+                    double distance = 0;
                     xp = loc[1];
                     yp = loc[2];
                     copyDics = new Dictionary<string, model>();
@@ -890,13 +890,13 @@ namespace BarList
                             {
                                 try
                                 {
-                                    tempSq = (Math.Sqrt(
+                                    distance = (Math.Sqrt(
                                     Math.Pow((double.Parse(xp) - double.Parse(obj.Value.Diameter)), 2) +
                                     Math.Pow((double.Parse(yp) - double.Parse(obj.Value.Diameter2)), 2))) * factor;
 
-                                    if (tempSq <= double.Parse(txtDistance.Text.Trim()))
+                                    if (distance <= double.Parse(txtDistance.Text.Trim()))
                                     {
-                                        obj.Value.Totallength = tempSq.ToString();
+                                        obj.Value.Totallength = distance.ToString();
                                         if (!copyDics.ContainsKey(obj.Key))
                                         {
                                             copyDics.Add(obj.Key, obj.Value);
@@ -910,10 +910,10 @@ namespace BarList
 
                             if ((double.Parse(obj.Value.BareImage) >= 90 && double.Parse(obj.Value.BareImage) <= 99))
                             {
-                                tempSq = (Math.Sqrt(
+                                distance = (Math.Sqrt(
                                         Math.Pow((double.Parse(xp) - double.Parse(obj.Value.Diameter)), 2) +
                                         Math.Pow((double.Parse(yp) - double.Parse(obj.Value.Diameter2)), 2))) * factor;
-                                obj.Value.Totallength = tempSq.ToString();
+                                obj.Value.Totallength = distance.ToString();
                                 if (!copyDics.ContainsKey(obj.Key))
                                 {
                                     copyDics.Add(obj.Key, obj.Value);
@@ -1258,13 +1258,13 @@ namespace BarList
             {
                 if (products != null && products.Count > 0)
                 {
-                    Dictionary<string, string> dditrt = products.Where(i => i.Value.ToLower().Contains(txtSearch.Text.Trim().ToLower())).OrderBy(x=>x.Key).ToDictionary(i => i.Key, i => i.Value);
+                    Dictionary<string, string> matchingProducts = products.Where(i => i.Value.ToLower().Contains(txtSearch.Text.Trim().ToLower())).OrderBy(x=>x.Key).ToDictionary(i => i.Key, i => i.Value);
                     
-                    if (dditrt.Count > 0)
+                    if (matchingProducts.Count > 0)
                     {
                         int iNew = 0;
                         dgvSearch.Rows.Clear();
-                        foreach (KeyValuePair<string, string> obj in dditrt.OrderBy(x=>x.Key))
+                        foreach (KeyValuePair<string, string> obj in matchingProducts.OrderBy(x=>x.Key))
                         {
                             iNew = dgvSearch.Rows.Add();
                             dgvSearch.Rows[iNew].Cells[0].Value = obj.Key;

@@ -403,7 +403,7 @@ namespace BarList
             DateTime d = new DateTime(1971, 1, 1);
             string[] fieldDateFormats = new string[] { "d/M/yyyy", "dd/M/yyyy", "dd/MM/yyyy", "d/MM/yyyy" };
             Regex regParser = new Regex("(?:^|,)(\"(?:[^\"]+|\"\")*\"|[^,]*)");
-            Regex regParserNew = new Regex(@"(?:^|\t)(""(?:[^""]+|"""")*""|[^\t]*)", RegexOptions.Compiled);
+            Regex regParserTab = new Regex(@"(?:^|\t)(""(?:[^""]+|"""")*""|[^\t]*)", RegexOptions.Compiled);
             string dataRow = "";
             using (StreamReader reader = new StreamReader(lblImport.Text.ToString().Trim()))
             {
@@ -424,7 +424,7 @@ namespace BarList
 
                             if (fields.Count < 6)
                             {
-                                fields = regParserNew.Matches(dataRow);
+                                fields = regParserTab.Matches(dataRow);
                             }
                             if (fields.Count >= 6)
                             {

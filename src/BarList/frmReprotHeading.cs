@@ -38,8 +38,8 @@ namespace BarList
         }
         private void btnSave_Click(object sender, EventArgs e)
         {
-            string insertCommand = "";
-            insertCommand = "update user " +
+            string updateCommand = "";
+            updateCommand = "update user " +
                                 "set generalheader = @generalheader" +
                                 ",footer= @footer" +
                                 ",orderheader = @orderheader" +
@@ -50,7 +50,7 @@ namespace BarList
                 SQLiteCommand myCommand = null;
                 conn.thisConnection.Open();
                 transaction = conn.thisConnection.BeginTransaction();
-                myCommand = new SQLiteCommand(insertCommand, conn.thisConnection);
+                myCommand = new SQLiteCommand(updateCommand, conn.thisConnection);
                 myCommand.Parameters.AddWithValue("@generalheader", txtGeneralHeader.Text.ToString().Trim());
                 myCommand.Parameters.AddWithValue("@footer", txtFooter.Text.ToString().Trim());
                 myCommand.Parameters.AddWithValue("@orderheader", txtOrderHeader.Text.ToString().Trim());
@@ -110,7 +110,7 @@ namespace BarList
                 }
             }
         }
-        private void LoadData_t(string query, string listId)
+        private void LoadData(string query, string listId)
         {
             try
             {
@@ -226,7 +226,7 @@ namespace BarList
             }
             if (userId > 0)
             {
-                LoadData_t("select list, ifnull(project,'') project, ifnull(u.footer,'') footer " + 
+                LoadData("select list, ifnull(project,'') project, ifnull(u.footer,'') footer " + 
                     " from t_list l , user u where l.id = @list and l.usercode = u.id", list);
             }
             if(txtGeneralHeader.Text.Trim().Length < 1)
