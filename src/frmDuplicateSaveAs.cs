@@ -251,7 +251,6 @@ namespace BarList
                 return;
             }
             int id = int.Parse(list);
-            string sql = "";
             string sql1 = "";
             string pdfDirectory = System.IO.Path.Combine(pdfDir, user);
 
@@ -295,9 +294,6 @@ namespace BarList
 
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
 
-                // Obtain missing value
-                object misValue = System.Reflection.Missing.Value;
-
                 // Start excel and create a new worksheet
                 Microsoft.Office.Interop.Excel.Application excel = new Microsoft.Office.Interop.Excel.Application();
 
@@ -307,7 +303,6 @@ namespace BarList
 
                 Microsoft.Office.Interop.Excel.Worksheet excelWorksheet = null;
 
-                System.Text.StringBuilder sb = new System.Text.StringBuilder();
                 string fileName = null;
                 try
                 {
@@ -405,16 +400,13 @@ namespace BarList
                     releaseObject(excelWorkbook);
                     releaseObject(excel);
                     conn.thisConnection.Close();
-                    string fullPathName = fileNameWithPath;
-                    if (!System.IO.File.Exists(fullPathName))
+                    if (!System.IO.File.Exists(fileNameWithPath))
                     {
-                        fileName = "";
                         return;
                     }
-                    string args = "/select, " + fullPathName;
+                    string args = "/select, " + fileNameWithPath;
                     System.Diagnostics.Process.Start("explorer.exe", args);
                     this.Close();
-                    fileName = "";
                 }
                 catch (Exception err2)
                 {
@@ -541,16 +533,13 @@ namespace BarList
                         sw.Close();
                     }
 
-                    string fullPathName = fileNameWithPath;
-                    if (!System.IO.File.Exists(fullPathName))
+                    if (!System.IO.File.Exists(fileNameWithPath))
                     {
-                        fileName = "";
                         return;
                     }
-                    string args = "/select, " + fullPathName;
+                    string args = "/select, " + fileNameWithPath;
                     System.Diagnostics.Process.Start("explorer.exe", args);
                     this.Close();
-                    fileName = "";
                 }
                 catch (Exception)
                 {

@@ -66,8 +66,6 @@ namespace BarList
             float xPosition = 50;
             float yPosition = 680;
 
-            float bottomY = 0; // bottom right corner => Y = 0 !
-
             try
             {
                 PdfContentByte cb = writer.DirectContentUnder;

@@ -329,9 +329,8 @@ namespace BarList
                     File.Delete(Path.Combine(Application.StartupPath, "data-old.sqlite"));
                 }
             }
-            catch (Exception ex)
+            catch
             {
-                String sss = ex.Message;
             }
         }
 

@@ -395,9 +395,8 @@ namespace BarList
                                 Console.Write(fields);
                             }
                         }
-                        catch (Exception ex22)
+                        catch
                         {
-                            string msg = ex22.Message;
                         }
 
                     }
@@ -420,7 +419,6 @@ namespace BarList
 
             model mod = null;
             bool flag = false;
-            string product;
             int rowNumber = 1;
             DateTime expiryDate = new DateTime(1971, 1, 1);
             string[] formats = {
@@ -525,9 +523,8 @@ namespace BarList
                                 Console.Write(fields);
                             }
                         }
-                        catch (Exception ex22)
+                        catch
                         {
-                            string msg = ex22.Message;
                         }
 
                     }

@@ -193,8 +193,7 @@ namespace BarList
                 if (!ifListExists)
                 {
                     
-                    string query = "";
-                    query = "Insert into t_list (list,project, owner, info,postdate,usercode, unit) values (@list, @project, @owner, @info, '" + DateTime.Now.Year.ToString() + "-" + DateTime.Now.Month.ToString().PadLeft(2, '0') + "-" + DateTime.Now.Day.ToString().PadLeft(2, '0') + "'," + userId.ToString() + "," + unit.ToString() + ")";
+                    string query = "Insert into t_list (list,project, owner, info,postdate,usercode, unit) values (@list, @project, @owner, @info, '" + DateTime.Now.Year.ToString() + "-" + DateTime.Now.Month.ToString().PadLeft(2, '0') + "-" + DateTime.Now.Day.ToString().PadLeft(2, '0') + "'," + userId.ToString() + "," + unit.ToString() + ")";
                     SQLiteTransaction trns = null;
                     try
                     {
@@ -258,7 +257,6 @@ namespace BarList
                                 cmd.Parameters["@bareimage"].Value = arr;
                                 cmd.ExecuteNonQuery();
                                 
-                                query = "";
                                 query = "insert into t_bar_parameters( `barid`,`shapeid`,  `parameter`,  `value`,  `type`, X, Y) values (" + lastCounter.ToString() + ",1,'a', @value,1," + ds.Tables[0].Rows[0]["x"].ToString() + "," + ds.Tables[0].Rows[0]["y"].ToString() + "); ";
                                 
                                 cmd = new SQLiteCommand(query, conn.thisConnection);
@@ -398,7 +396,6 @@ namespace BarList
             model b = null;
             bool skipFirst = false;
             bool exist = false;
-            string test = null;
             int j = 1;
             DateTime d = new DateTime(1971, 1, 1);
             string[] fieldDateFormats = new string[] { "d/M/yyyy", "dd/M/yyyy", "dd/MM/yyyy", "d/MM/yyyy" };
@@ -523,9 +520,8 @@ namespace BarList
                                 Console.Write(fields);
                             }
                         }
-                        catch (Exception ex)
+                        catch
                         {
-                            var querystring = ex.Message;
                         }
                     }
                     else
@@ -637,9 +633,7 @@ namespace BarList
             }
             int counter = int.Parse(getMaxOid());
 
-            string query = "";
-
-            query = "Insert into t_list (list,project, owner, info,postdate,usercode, unit) values (@list, @project, @owner, @info, '" + DateTime.Now.Year.ToString() + "-" + DateTime.Now.Month.ToString().PadLeft(2, '0') + "-" + DateTime.Now.Day.ToString().PadLeft(2, '0') + "'," + userId.ToString() + "," + unit.ToString() + ")";
+            string query = "Insert into t_list (list,project, owner, info,postdate,usercode, unit) values (@list, @project, @owner, @info, '" + DateTime.Now.Year.ToString() + "-" + DateTime.Now.Month.ToString().PadLeft(2, '0') + "-" + DateTime.Now.Day.ToString().PadLeft(2, '0') + "'," + userId.ToString() + "," + unit.ToString() + ")";
             SQLiteTransaction trns = null;
             listid = 0;
             try
@@ -757,7 +751,6 @@ namespace BarList
                         cmd.Parameters["@bareimage"].Value = arr;
                         cmd.ExecuteNonQuery();
 
-                        query = "";
                         query = "insert into t_bar_parameters( `barid`,`shapeid`,  `parameter`,  `value`,  `type`, X, Y) values (" + counter.ToString() + ", @shapeid, @parameter, @value, @type, @x, @y)";
                         for (int k = 0; k < allParameters.Count; k++)
                         {

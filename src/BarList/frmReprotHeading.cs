@@ -38,8 +38,7 @@ namespace BarList
         }
         private void btnSave_Click(object sender, EventArgs e)
         {
-            string updateCommand = "";
-            updateCommand = "update user " +
+            string updateCommand = "update user " +
                                 "set generalheader = @generalheader" +
                                 ",footer= @footer" +
                                 ",orderheader = @orderheader" +

@@ -144,7 +144,6 @@ namespace BarList
                 command.Parameters.AddWithValue("@projectID", projectID);
 
                 conn.thisConnection.Open();
-                StringBuilder sb = new StringBuilder();
                 using (SQLiteDataReader sqlreader = command.ExecuteReader())
                 {
                     try
@@ -554,8 +553,6 @@ namespace BarList
 
     public class LogWriter
     {
-        private string m_exePath = string.Empty;
-
         string connectionstring = string.Empty;
 
 
@@ -589,8 +586,7 @@ namespace BarList
                 connectionstring = "SERVER=" + Properties.Settings.Default.server + ";DATABASE=logsDB;UID=" + Properties.Settings.Default.user + ";Pwd=" + Properties.Settings.Default.pass + "; Convert Zero Datetime=True;Allow User Variables = True;CharSet=utf8;Connection Timeout=5";
                 MySql.Data.MySqlClient.MySqlConnection conn = new MySql.Data.MySqlClient.MySqlConnection(connectionstring);
 
-                string query = "";
-                query = "Insert into logs (`key`,logdate, action, version) values (@key,  CURRENT_TIMESTAMP(), @action, @version)";
+                string query = "Insert into logs (`key`,logdate, action, version) values (@key,  CURRENT_TIMESTAMP(), @action, @version)";
                 string keyValue = key.Trim();
                 string actionValue = logMessage.Trim();
 
