@@ -111,7 +111,7 @@ namespace BarList
             catch (Exception err)
             {
                 trans.Rollback();
-                MessageBox.Show(err.Message.ToString(), "Error");
+                MessageBox.Show(err.Message, "Error");
             }
             finally
             {
@@ -130,7 +130,7 @@ namespace BarList
 
         private void frmLocation_Load(object sender, EventArgs e)
         {
-            btnCancel.Text = frmDuplicateSaveAs.LanguageKeys["btnExit"].ToString();
+            btnCancel.Text = frmDuplicateSaveAs.LanguageKeys["btnExit"];
         }
 
         private void getMaxOid()
@@ -169,13 +169,13 @@ namespace BarList
         {
             try
             {
-                this.Text = frmDuplicateSaveAs.LanguageKeys["frmDuplicateSaveAs"].ToString();
-                btnDuplicate.Text = frmDuplicateSaveAs.LanguageKeys["btnDuplicate"].ToString();
-                btnCancel.Text = frmDuplicateSaveAs.LanguageKeys["btnExit"].ToString();
-                lblListNameNew.Text = frmDuplicateSaveAs.LanguageKeys["lblListNameNew"].ToString();
-                this.lblLocationFilter.Text = frmDuplicateSaveAs.LanguageKeys["locationFilter"].ToString();
+                this.Text = frmDuplicateSaveAs.LanguageKeys["frmDuplicateSaveAs"];
+                btnDuplicate.Text = frmDuplicateSaveAs.LanguageKeys["btnDuplicate"];
+                btnCancel.Text = frmDuplicateSaveAs.LanguageKeys["btnExit"];
+                lblListNameNew.Text = frmDuplicateSaveAs.LanguageKeys["lblListNameNew"];
+                this.lblLocationFilter.Text = frmDuplicateSaveAs.LanguageKeys["locationFilter"];
                 this.btnExportAsXLS.Visible = false;
-                this.btnBarlist2Barlist.Text = frmDuplicateSaveAs.LanguageKeys["btnBarlist2Barlist"].ToString();
+                this.btnBarlist2Barlist.Text = frmDuplicateSaveAs.LanguageKeys["btnBarlist2Barlist"];
             }
             catch
             {
@@ -216,7 +216,7 @@ namespace BarList
             }
             catch (Exception ex)
             {
-                Console.Write(ex.Message.ToString());
+                Console.Write(ex.Message);
             }
         }
 
@@ -316,7 +316,7 @@ namespace BarList
 
                         for (int i = 1; i <= rdr.FieldCount; i++)
                         {
-                            excelWorksheet.Cells[1, i] = rdr.GetName(i - 1).ToString();
+                            excelWorksheet.Cells[1, i] = rdr.GetName(i - 1);
                         }
                         int row1 = 0;
                         while (rdr.Read())
@@ -344,7 +344,7 @@ namespace BarList
 
                         for (int i = 1; i <= rdr.FieldCount; i++)
                         {
-                            excelWorksheet.Cells[1, i] = rdr.GetName(i - 1).ToString();
+                            excelWorksheet.Cells[1, i] = rdr.GetName(i - 1);
                         }
                         int row1 = 0;
                         while (rdr.Read())
@@ -370,7 +370,7 @@ namespace BarList
 
                         for (int i = 1; i <= rdr.FieldCount; i++)
                         {
-                            excelWorksheet.Cells[1, i] = rdr.GetName(i - 1).ToString();
+                            excelWorksheet.Cells[1, i] = rdr.GetName(i - 1);
                         }
                         int row1 = 0;
                         while (rdr.Read())
@@ -509,7 +509,7 @@ namespace BarList
                         for (int i = 1; i <= rdr.FieldCount; i++)
                         {
                             if (i > 1) sb.Append(",");
-                            sb.Append("\"" + rdr.GetName(i - 1).ToString() + "\"");
+                            sb.Append("\"" + rdr.GetName(i - 1) + "\"");
                         }
                         sb.Append(Environment.NewLine);
                         while (rdr.Read())

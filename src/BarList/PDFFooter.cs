@@ -37,7 +37,7 @@ namespace BarList
                 HorizontalAlignment = Element.ALIGN_CENTER
             };
 
-            if (frmList.rptLanguageKeys["Orientation"].ToString().Equals("R2L"))
+            if (frmList.rptLanguageKeys["Orientation"].Equals("R2L"))
             {
 
                 cell = new PdfPCell(new Phrase(header, fontHe))
@@ -76,7 +76,7 @@ namespace BarList
 
                 ColumnText ct = new ColumnText(cb);
 
-                if (frmList.rptLanguageKeys["Orientation"].ToString().Equals("R2L"))
+                if (frmList.rptLanguageKeys["Orientation"].Equals("R2L"))
                 {
 
                     ct.RunDirection = PdfWriter.RUN_DIRECTION_RTL;
@@ -257,7 +257,7 @@ namespace BarList
             pFooter.Add(new Phrase(footer, fontLink));
             pFooter.Add(anchor);
 
-            if (frmList.rptLanguageKeys["Orientation"].ToString().Equals("R2L"))
+            if (frmList.rptLanguageKeys["Orientation"].Equals("R2L"))
             {
 
                 cell = new PdfPCell(pFooter)

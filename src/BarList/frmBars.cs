@@ -37,19 +37,19 @@ namespace BarList
         {
             try
             {
-                this.Text = LanguageKeys["frmBarList"].ToString();
-                colBarId.HeaderText = LanguageKeys["lblBarID"].ToString();
-                colPicture.HeaderText = LanguageKeys["lblBareImage"].ToString();
-                colSteelType.HeaderText = LanguageKeys["lblSteelType"].ToString();
-                colDiameter.HeaderText = LanguageKeys["lblDiameter"].ToString();
-                colQuantity.HeaderText = LanguageKeys["lblQuantity"].ToString();
-                colTotalLength.HeaderText = LanguageKeys["lblTotalLength"].ToString();
-                colTotalWeight.HeaderText = LanguageKeys["lblTotalWight"].ToString();
-                colLocation.HeaderText = LanguageKeys["lblLocation"].ToString();
-                colNote.HeaderText = LanguageKeys["lblNote"].ToString();
-                btnExit.Text = LanguageKeys["btnExit"].ToString();
-                lblListName.Text = LanguageKeys["lblListName"].ToString() + ": " + listName;
-                lblProject.Text = LanguageKeys["lblProject"].ToString() + ": " + project;
+                this.Text = LanguageKeys["frmBarList"];
+                colBarId.HeaderText = LanguageKeys["lblBarID"];
+                colPicture.HeaderText = LanguageKeys["lblBareImage"];
+                colSteelType.HeaderText = LanguageKeys["lblSteelType"];
+                colDiameter.HeaderText = LanguageKeys["lblDiameter"];
+                colQuantity.HeaderText = LanguageKeys["lblQuantity"];
+                colTotalLength.HeaderText = LanguageKeys["lblTotalLength"];
+                colTotalWeight.HeaderText = LanguageKeys["lblTotalWight"];
+                colLocation.HeaderText = LanguageKeys["lblLocation"];
+                colNote.HeaderText = LanguageKeys["lblNote"];
+                btnExit.Text = LanguageKeys["btnExit"];
+                lblListName.Text = LanguageKeys["lblListName"] + ": " + listName;
+                lblProject.Text = LanguageKeys["lblProject"] + ": " + project;
             }
             catch
             {

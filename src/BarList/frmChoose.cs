@@ -427,7 +427,7 @@ namespace BarList
             frmList.mid2large = mid2large;
             frmList.DAYS_BEFORE_EXPIRY_4_ALERT = DAYS_BEFORE_EXPIRY_4_ALERT;
             frmList.expiryDate = expiryDate;
-            if (LanguageKeys["Orientation"].ToString().Equals("R2L"))
+            if (LanguageKeys["Orientation"].Equals("R2L"))
             {
                 frmList.lang = "he-IL";
             }
@@ -443,7 +443,7 @@ namespace BarList
         {
             frmFilterSuppliers.LanguageKeys = LanguageKeys;
             frmFilterSuppliers.macAddress = macAddress;
-            if (LanguageKeys["Orientation"].ToString().Equals("R2L"))
+            if (LanguageKeys["Orientation"].Equals("R2L"))
             {
                 frmFilterSuppliers.lang = "he-IL";
             }
@@ -455,7 +455,7 @@ namespace BarList
         private void btnTemplate_Click(object sender, EventArgs e)
         {
             frmTemplates.userId = userId;
-            if (LanguageKeys["Orientation"].ToString().Equals("R2L"))
+            if (LanguageKeys["Orientation"].Equals("R2L"))
             {
                 frmTemplates.lang = "he-IL";
             }
@@ -480,7 +480,7 @@ namespace BarList
             MatchCollection matches = urlRx.Matches(text);
             foreach (Match match in matches)
             {
-                System.Diagnostics.Process.Start(match.Value.ToString());
+                System.Diagnostics.Process.Start(match.Value);
                 break;
             }
         }

@@ -16,7 +16,7 @@ namespace BarList
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            if (txtListNo.Text.Trim().ToString() == string.Empty)
+            if (txtListNo.Text.Trim() == string.Empty)
             {
                 MessageBox.Show("Please provide List no to copy!", "BarList", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtListNo.Focus();
@@ -72,7 +72,7 @@ namespace BarList
             {
                 if (tr != null)
                     tr.Rollback();
-                MessageBox.Show(ex.Message.ToString(), "Error");
+                MessageBox.Show(ex.Message, "Error");
             }
             finally
             {

@@ -183,9 +183,9 @@ namespace BarList
                 {
                     foreach (DataRow dr in ds.Tables[0].Rows)
                     {
-                        if (!locations.ContainsKey(dr["steelType"].ToString().Trim().ToString()))
+                        if (!locations.ContainsKey(dr["steelType"].ToString().Trim()))
                         {
-                            locations.Add(dr["steelType"].ToString().Trim().ToString(), dr["id"].ToString());
+                            locations.Add(dr["steelType"].ToString().Trim(), dr["id"].ToString());
                         }
                     }
                     ds.Dispose();
@@ -213,9 +213,9 @@ namespace BarList
                 {
                     foreach (DataRow dr in ds.Tables[0].Rows)
                     {
-                        if (!locations.ContainsKey(dr["steelType"].ToString().Trim().ToString()))
+                        if (!locations.ContainsKey(dr["steelType"].ToString().Trim()))
                         {
-                            locations.Add(dr["steelType"].ToString().Trim().ToString(), dr["id"].ToString());
+                            locations.Add(dr["steelType"].ToString().Trim(), dr["id"].ToString());
                         }
                     }
 
@@ -705,56 +705,56 @@ namespace BarList
                 Load_combo("select id || '|' || x || '|' || y id, location steelType from location order by location", cmbLocation);
                 cmbLocation.SelectedIndex = -1;
 
-                lblProjectLocation.Text = LanguageKeys["lblProjectLocation"].ToString();
-                txtDistance.Text = LanguageKeys["minDistanceSupplier"].ToString();
-                btnGO.Text = LanguageKeys["btnSupplierGO"].ToString();
-                this.Text = LanguageKeys["frmSuppliers"].ToString();
-                lblDistance.Text = LanguageKeys["lblDistance"].ToString();
+                lblProjectLocation.Text = LanguageKeys["lblProjectLocation"];
+                txtDistance.Text = LanguageKeys["minDistanceSupplier"];
+                btnGO.Text = LanguageKeys["btnSupplierGO"];
+                this.Text = LanguageKeys["frmSuppliers"];
+                lblDistance.Text = LanguageKeys["lblDistance"];
                 try
                 {
-                    lblSearch.Text = LanguageKeys["lblFilterProduct"].ToString();
+                    lblSearch.Text = LanguageKeys["lblFilterProduct"];
                 }
                 catch { }
-                dgbProduct.Columns[0].HeaderText = LanguageKeys["lblCode"].ToString();
-                dgbProduct.Columns[1].HeaderText = LanguageKeys["lblSupplierName"].ToString();
-                dgbProduct.Columns[2].HeaderText = LanguageKeys["lblSupplierLocation"].ToString();
-                dgbProduct.Columns[3].HeaderText = LanguageKeys["lblSupplierPhone"].ToString();
-                dgbProduct.Columns[4].HeaderText = LanguageKeys["lblSupplierDescription"].ToString();
+                dgbProduct.Columns[0].HeaderText = LanguageKeys["lblCode"];
+                dgbProduct.Columns[1].HeaderText = LanguageKeys["lblSupplierName"];
+                dgbProduct.Columns[2].HeaderText = LanguageKeys["lblSupplierLocation"];
+                dgbProduct.Columns[3].HeaderText = LanguageKeys["lblSupplierPhone"];
+                dgbProduct.Columns[4].HeaderText = LanguageKeys["lblSupplierDescription"];
 
-                lnkLblInfo.Text = LanguageKeys["supplierInfoLink"].ToString();
+                lnkLblInfo.Text = LanguageKeys["supplierInfoLink"];
                 if (LanguageKeys.ContainsKey("lnkLblInfo2"))
                 {
                     Regex linkParser = new Regex(@"\b(?:https?://|www\.)\S+\b", RegexOptions.Compiled | RegexOptions.IgnoreCase);
-                    string label = LanguageKeys["lnkLblInfo2"].ToString();
+                    string label = LanguageKeys["lnkLblInfo2"];
                     foreach (Match match in linkParser.Matches(label))
                     {
-                        lnkLblInfo2.Text = match.Value.ToString();
-                        btnLnk2.Text = LanguageKeys["lnkLblInfo2"].ToString().Replace(match.Value.ToString(), "");
+                        lnkLblInfo2.Text = match.Value;
+                        btnLnk2.Text = LanguageKeys["lnkLblInfo2"].Replace(match.Value, "");
                         break;
                     }
                 }
 
-                lblMoreInfo.Text = LanguageKeys["supplierCentralMsg"].ToString();
+                lblMoreInfo.Text = LanguageKeys["supplierCentralMsg"];
 
                 if (LanguageKeys.ContainsKey("lblMaterialOrTool"))
                 {
-                    lblMaterialOrTool.Text = LanguageKeys["lblMaterialOrTool"].ToString();
+                    lblMaterialOrTool.Text = LanguageKeys["lblMaterialOrTool"];
                 }
                 if (LanguageKeys.ContainsKey("lblItemName"))
                 {
-                    dgvPrice.Columns[1].HeaderText = LanguageKeys["lblItemName"].ToString();
+                    dgvPrice.Columns[1].HeaderText = LanguageKeys["lblItemName"];
                 }
                 if (LanguageKeys.ContainsKey("lblCurrecny"))
                 {
-                    dgvPrice.Columns[3].HeaderText = LanguageKeys["lblCurrecny"].ToString();
+                    dgvPrice.Columns[3].HeaderText = LanguageKeys["lblCurrecny"];
                 }
                 if (LanguageKeys.ContainsKey("lblPriceBeforeTax"))
                 {
-                    dgvPrice.Columns[4].HeaderText = LanguageKeys["lblPriceBeforeTax"].ToString();
+                    dgvPrice.Columns[4].HeaderText = LanguageKeys["lblPriceBeforeTax"];
                 }
                 if (LanguageKeys.ContainsKey("lblPriceAfterTax"))
                 {
-                    dgvPrice.Columns[5].HeaderText = LanguageKeys["lblPriceAfterTax"].ToString();
+                    dgvPrice.Columns[5].HeaderText = LanguageKeys["lblPriceAfterTax"];
                 }
 
                 FilterList(false);
@@ -824,26 +824,26 @@ namespace BarList
             dgbProduct.Visible = true;
             pbImage.Image = null;
             txtMaterial.Text = string.Empty;
-            lnkLblInfo.Text = LanguageKeys["supplierInfoLink"].ToString();
+            lnkLblInfo.Text = LanguageKeys["supplierInfoLink"];
             //Input validation
             if (txtDistance.Text.Trim() == string.Empty)
             {
-                MessageBox.Show(LanguageKeys["provideDistanceMsg"].ToString(), LanguageKeys["frmSuppliers"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(LanguageKeys["provideDistanceMsg"], LanguageKeys["frmSuppliers"], MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 txtDistance.Focus();
             }
             else if (cmbLocation.SelectedIndex < 0)
             {
-                MessageBox.Show(LanguageKeys["selectLocationMsg"].ToString(), LanguageKeys["frmSuppliers"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(LanguageKeys["selectLocationMsg"], LanguageKeys["frmSuppliers"], MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 cmbLocation.Focus();
             }
             else if (txtSearch.Text.Trim().Length < 1)
             {
-                MessageBox.Show(LanguageKeys["provideMissingValueMsg"].ToString(), LanguageKeys["frmSuppliers"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(LanguageKeys["provideMissingValueMsg"], LanguageKeys["frmSuppliers"], MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 txtSearch.Focus();
             }
             else if (Suppliers == null || Suppliers.Count == 0)
             {
-                MessageBox.Show(LanguageKeys["invalidCsvFileMsg"].ToString(), LanguageKeys["frmSuppliers"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(LanguageKeys["invalidCsvFileMsg"], LanguageKeys["frmSuppliers"], MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 txtDistance.Focus();
             }
             else if (isExpired())
@@ -924,7 +924,7 @@ namespace BarList
                         {
                             try
                             {
-                                MessageBox.Show(LanguageKeys["supplierDoesntExistMSG"].ToString(), LanguageKeys["frmSuppliers"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                                MessageBox.Show(LanguageKeys["supplierDoesntExistMSG"], LanguageKeys["frmSuppliers"], MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                                 txtDistance.Focus();
                                 return;
                             }
@@ -1205,7 +1205,7 @@ namespace BarList
             var label = lnkLblInfo.Text.Trim();
             foreach (Match match in linkParser.Matches(label))
             {
-                Process.Start(match.Value.ToString());
+                Process.Start(match.Value);
                 break;
             }
         }
@@ -1413,12 +1413,12 @@ namespace BarList
             pbImage.Image = null;
             if (txtMaterial.Text.Trim().Length < 1)
             {
-                MessageBox.Show(LanguageKeys["provideMissingValueMsg"].ToString(), LanguageKeys["frmSuppliers"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(LanguageKeys["provideMissingValueMsg"], LanguageKeys["frmSuppliers"], MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 txtMaterial.Focus();
             }
             else if (Prices == null || Prices.Count == 0)
             {
-                MessageBox.Show("Price: "+LanguageKeys["invalidCsvFileMsg"].ToString(), LanguageKeys["frmSuppliers"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                MessageBox.Show("Price: "+LanguageKeys["invalidCsvFileMsg"], LanguageKeys["frmSuppliers"], MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 txtMaterial.Focus();
             }
             else if (isExpired())
@@ -1480,7 +1480,7 @@ namespace BarList
                         dgvPrice.Rows[z].Cells[5].Value = obj.Value.Image;
                         if (LanguageKeys.ContainsKey("btnBrowseLink"))
                         {
-                            dgvPrice.Rows[z].Cells[6].Value = LanguageKeys["btnBrowseLink"].ToString();
+                            dgvPrice.Rows[z].Cells[6].Value = LanguageKeys["btnBrowseLink"];
                         }
                         else
                         {
@@ -1501,7 +1501,7 @@ namespace BarList
                         DataGridViewTextBoxCell cell1 = (DataGridViewTextBoxCell)dgvPrice.Rows[0].Cells[8];
                         if (LanguageKeys.ContainsKey("lblPriceSource"))
                         {
-                            lnkLblInfo.Text = LanguageKeys["lblPriceSource"].ToString() + " - " + (cell1.Value == null ? "" : cell1.Value.ToString());
+                            lnkLblInfo.Text = LanguageKeys["lblPriceSource"] + " - " + (cell1.Value == null ? "" : cell1.Value.ToString());
                         }
                         try
                         {
@@ -1591,7 +1591,7 @@ namespace BarList
                         DataGridViewTextBoxCell cell1 = (DataGridViewTextBoxCell)dgvPrice.Rows[dgvPrice.CurrentCell.RowIndex].Cells[8];
                         if (LanguageKeys.ContainsKey("lblPriceSource"))
                         {
-                            lnkLblInfo.Text = LanguageKeys["lblPriceSource"].ToString() +" - "+ (cell1.Value==null?"":cell1.Value.ToString());
+                            lnkLblInfo.Text = LanguageKeys["lblPriceSource"] +" - "+ (cell1.Value==null?"":cell1.Value.ToString());
                         }
                         //This is for the picture box
                         try
@@ -1614,10 +1614,10 @@ namespace BarList
         {
             lnkLblInfo2.LinkVisited = true;
             Regex linkParser = new Regex(@"\b(?:https?://|www\.)\S+\b", RegexOptions.Compiled | RegexOptions.IgnoreCase);
-            var label = LanguageKeys["lnkLblInfo2"].ToString();
+            var label = LanguageKeys["lnkLblInfo2"];
             foreach (Match match in linkParser.Matches(label))
             {
-                Process.Start(match.Value.ToString());
+                Process.Start(match.Value);
                 try
                 {
                     new Task(() => { new LogWriter(macAddress, "mme"); }).Start();
@@ -1650,7 +1650,7 @@ namespace BarList
                         DataGridViewTextBoxCell cell1 = (DataGridViewTextBoxCell)dgvPrice.Rows[row].Cells[8];
                         if (LanguageKeys.ContainsKey("lblPriceSource"))
                         {
-                            lnkLblInfo.Text = LanguageKeys["lblPriceSource"].ToString() + " - " + (cell1.Value == null ? "" : cell1.Value.ToString());
+                            lnkLblInfo.Text = LanguageKeys["lblPriceSource"] + " - " + (cell1.Value == null ? "" : cell1.Value.ToString());
                         }
                         pbImage.Image = null;
                         try
@@ -1674,7 +1674,7 @@ namespace BarList
                         DataGridViewTextBoxCell cell1 = (DataGridViewTextBoxCell)dgvPrice.Rows[row].Cells[8];
                         if (LanguageKeys.ContainsKey("lblPriceSource"))
                         {
-                            lnkLblInfo.Text = LanguageKeys["lblPriceSource"].ToString() +" - "+ (cell1.Value==null?"":cell1.Value.ToString());
+                            lnkLblInfo.Text = LanguageKeys["lblPriceSource"] +" - "+ (cell1.Value==null?"":cell1.Value.ToString());
                         }
                         pbImage.Image = null;
                         try

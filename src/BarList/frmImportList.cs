@@ -133,7 +133,7 @@ namespace BarList
         {
             msgForm.Close();
             if (e.Error != null)
-                MessageBox.Show(e.Error.Message, LanguageKeys["BarList"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(e.Error.Message, LanguageKeys["BarList"], MessageBoxButtons.OK, MessageBoxIcon.Error);
             if (e.Error != null || e.Result == null)
                 allParameters = null;
         }
@@ -143,13 +143,13 @@ namespace BarList
             {
                 MessageBox.Show("No user !", "BarList", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
             }
-            else if (listName.ToString().Trim().Length < 1)
+            else if (listName.Trim().Length < 1)
             {
-                MessageBox.Show(LanguageKeys["ProvideListName"].ToString(), LanguageKeys["BarList"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LanguageKeys["ProvideListName"], LanguageKeys["BarList"], MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else if (userId < 1)
             {
-                MessageBox.Show("No user", LanguageKeys["BarList"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("No user", LanguageKeys["BarList"], MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else
             {
@@ -272,7 +272,7 @@ namespace BarList
                     catch (Exception ex)
                     {
                         trns.Rollback();
-                        MessageBox.Show(ex.Message.ToString(), "Error");
+                        MessageBox.Show(ex.Message, "Error");
                     }
                     finally
                     {
@@ -311,7 +311,7 @@ namespace BarList
         }
         private void frmLocation_Load(object sender, EventArgs e)
         {
-            btnCancel.Text = LanguageKeys["btnExit"].ToString();
+            btnCancel.Text = LanguageKeys["btnExit"];
         }
         private string getMaxOid()
         {
@@ -341,12 +341,12 @@ namespace BarList
             try
             {
                 
-                btnImport.Text = LanguageKeys["btnSaveAndProceed"].ToString();
-                this.Text = LanguageKeys["frmImportList"].ToString();
-                btnCancel.Text = LanguageKeys["btnExit"].ToString();
-                btnSelect.Text = LanguageKeys["btnSelect"].ToString();
-                rbWithShapes.Text = LanguageKeys["rbWithShapes"].ToString();
-                rbWithoutShapes.Text = LanguageKeys["rbWithoutShapes"].ToString();
+                btnImport.Text = LanguageKeys["btnSaveAndProceed"];
+                this.Text = LanguageKeys["frmImportList"];
+                btnCancel.Text = LanguageKeys["btnExit"];
+                btnSelect.Text = LanguageKeys["btnSelect"];
+                rbWithShapes.Text = LanguageKeys["rbWithShapes"];
+                rbWithoutShapes.Text = LanguageKeys["rbWithoutShapes"];
                 rbWithShapes.Checked = true;
             }
             catch
@@ -369,7 +369,7 @@ namespace BarList
             }
             catch (Exception ex)
             {
-                Console.Write(ex.Message.ToString());
+                Console.Write(ex.Message);
             }
         }
         private void releaseObject(object obj)
@@ -402,7 +402,7 @@ namespace BarList
             Regex regParser = new Regex("(?:^|,)(\"(?:[^\"]+|\"\")*\"|[^,]*)");
             Regex regParserTab = new Regex(@"(?:^|\t)(""(?:[^""]+|"""")*""|[^\t]*)", RegexOptions.Compiled);
             string dataRow = "";
-            using (StreamReader reader = new StreamReader(lblImport.Text.ToString().Trim()))
+            using (StreamReader reader = new StreamReader(lblImport.Text.Trim()))
             {
                 reader.ReadLine();
                 while (!reader.EndOfStream)
@@ -563,7 +563,7 @@ namespace BarList
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, LanguageKeys["BarList"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, LanguageKeys["BarList"], MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
             return bars;
@@ -697,17 +697,17 @@ namespace BarList
                                             string symbol = string.Empty;
                                             string symbol2 = string.Empty;
 
-                                            if (allParameters[k].Steeltype.ToString().Equals("3"))
+                                            if (allParameters[k].Steeltype.Equals("3"))
                                                 symbol = "r=";
-                                            else if (allParameters[k].Steeltype.ToString().Equals("2"))
+                                            else if (allParameters[k].Steeltype.Equals("2"))
                                                 symbol2 = '°'.ToString();
-                                            else if (allParameters[k].Steeltype.ToString().Equals("4") || allParameters[k].Steeltype.ToString().Equals("6"))
+                                            else if (allParameters[k].Steeltype.Equals("4") || allParameters[k].Steeltype.Equals("6"))
                                                 symbol = "D=";
-                                            else if (allParameters[k].Steeltype.ToString().Equals("5"))
+                                            else if (allParameters[k].Steeltype.Equals("5"))
                                                 symbol = "R=";
-                                            else if (allParameters[k].Steeltype.ToString().Equals("8"))
+                                            else if (allParameters[k].Steeltype.Equals("8"))
                                                 symbol = "n=";
-                                            g.DrawString(symbol + parseUnit(allParameters[k].Nickname.ToString()) + symbol2, arialFont, Brushes.Black, new PointF(float.Parse(allParameters[k].Diameter.ToString()), float.Parse(allParameters[k].Quantity.ToString())));
+                                            g.DrawString(symbol + parseUnit(allParameters[k].Nickname) + symbol2, arialFont, Brushes.Black, new PointF(float.Parse(allParameters[k].Diameter), float.Parse(allParameters[k].Quantity)));
                                         }
                                     }
                                 }
@@ -774,7 +774,7 @@ namespace BarList
             catch (Exception ex)
             {
                 trns.Rollback();
-                MessageBox.Show(ex.Message.ToString(), "Error");
+                MessageBox.Show(ex.Message, "Error");
                 return null;
             }
             finally
@@ -852,7 +852,7 @@ namespace BarList
             {
                 try
                 {
-                    DialogResult result = MessageBox.Show(LanguageKeys["lblImporMsg"].ToString(), LanguageKeys["BarList"].ToString(), MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                    DialogResult result = MessageBox.Show(LanguageKeys["lblImporMsg"], LanguageKeys["BarList"], MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                     if (result == DialogResult.Cancel)
                     {
                         return;

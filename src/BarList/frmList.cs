@@ -59,20 +59,20 @@ namespace BarList
         {
             try
             {
-                this.Text = LanguageKeys["frmBarList"].ToString();
-                gbNewList.Text = LanguageKeys["frmImportList"].ToString();
-                lblListName.Text = colList.HeaderText = LanguageKeys["lblListName"].ToString();
-                lblProjectName.Text = colProject.HeaderText = LanguageKeys["lblProject"].ToString();
-                lblOwner.Text = colOwner.HeaderText = LanguageKeys["lblOwner"].ToString();
-                lblInfo.Text = colInfo.HeaderText = LanguageKeys["lblInfo"].ToString();
-                colId.HeaderText = LanguageKeys["lblListNo"].ToString();
-                colDate.HeaderText = LanguageKeys["lblDate"].ToString();
-                btnNewList.Text = LanguageKeys["btnNewList"].ToString();
-                btnSaveAs.Text = LanguageKeys["frmDuplicateSaveAs"].ToString();
-                btnDuplicateList.Text = LanguageKeys["btnDuplicateList"].ToString();
-                btnGeneralReport.Text = LanguageKeys["btnGeneralReport"].ToString();
-                btnOrderReport.Text = LanguageKeys["btnOrderReport"].ToString();
-                btnExit.Text = LanguageKeys["btnExit"].ToString();
+                this.Text = LanguageKeys["frmBarList"];
+                gbNewList.Text = LanguageKeys["frmImportList"];
+                lblListName.Text = colList.HeaderText = LanguageKeys["lblListName"];
+                lblProjectName.Text = colProject.HeaderText = LanguageKeys["lblProject"];
+                lblOwner.Text = colOwner.HeaderText = LanguageKeys["lblOwner"];
+                lblInfo.Text = colInfo.HeaderText = LanguageKeys["lblInfo"];
+                colId.HeaderText = LanguageKeys["lblListNo"];
+                colDate.HeaderText = LanguageKeys["lblDate"];
+                btnNewList.Text = LanguageKeys["btnNewList"];
+                btnSaveAs.Text = LanguageKeys["frmDuplicateSaveAs"];
+                btnDuplicateList.Text = LanguageKeys["btnDuplicateList"];
+                btnGeneralReport.Text = LanguageKeys["btnGeneralReport"];
+                btnOrderReport.Text = LanguageKeys["btnOrderReport"];
+                btnExit.Text = LanguageKeys["btnExit"];
             }
             catch
             {

@@ -50,9 +50,9 @@ namespace BarList
                 conn.thisConnection.Open();
                 transaction = conn.thisConnection.BeginTransaction();
                 myCommand = new SQLiteCommand(updateCommand, conn.thisConnection);
-                myCommand.Parameters.AddWithValue("@generalheader", txtGeneralHeader.Text.ToString().Trim());
-                myCommand.Parameters.AddWithValue("@footer", txtFooter.Text.ToString().Trim());
-                myCommand.Parameters.AddWithValue("@orderheader", txtOrderHeader.Text.ToString().Trim());
+                myCommand.Parameters.AddWithValue("@generalheader", txtGeneralHeader.Text.Trim());
+                myCommand.Parameters.AddWithValue("@footer", txtFooter.Text.Trim());
+                myCommand.Parameters.AddWithValue("@orderheader", txtOrderHeader.Text.Trim());
                 myCommand.Parameters.AddWithValue("@id", userId);
                 myCommand.Transaction = transaction;
                 myCommand.ExecuteNonQuery();
@@ -99,7 +99,7 @@ namespace BarList
             catch (Exception ex)
             {
                 transaction?.Rollback();
-                MessageBox.Show(ex.Message.ToString(), "Error");
+                MessageBox.Show(ex.Message, "Error");
             }
             finally
             {
@@ -122,8 +122,8 @@ namespace BarList
                 conn.thisConnection.Close();
                 if (ds.Tables[0].Rows.Count > 0)
                 {
-                    txtGeneralHeader.Text = ds.Tables[0].Rows[0]["list"].ToString() + " " + LanguageKeys["lblProject"].ToString() + ":" + ds.Tables[0].Rows[0]["project"].ToString();
-                    txtOrderHeader.Text = ds.Tables[0].Rows[0]["list"].ToString() + " " + LanguageKeys["lblProject"].ToString() + ":" + ds.Tables[0].Rows[0]["project"].ToString();
+                    txtGeneralHeader.Text = ds.Tables[0].Rows[0]["list"].ToString() + " " + LanguageKeys["lblProject"] + ":" + ds.Tables[0].Rows[0]["project"].ToString();
+                    txtOrderHeader.Text = ds.Tables[0].Rows[0]["list"].ToString() + " " + LanguageKeys["lblProject"] + ":" + ds.Tables[0].Rows[0]["project"].ToString();
                     txtFooter.Text = ds.Tables[0].Rows[0]["footer"].ToString();
                 }
             }
@@ -162,25 +162,25 @@ namespace BarList
         private void populateDropDown()
         {
             System.Collections.Generic.Dictionary<string, string> sortKeys = new System.Collections.Generic.Dictionary<string, string>();
-            sortKeys.Add("b.barid", LanguageKeys["lblBarID"].ToString());
-            sortKeys.Add("s.steelType", LanguageKeys["lblSteelType"].ToString());
-            sortKeys.Add("diameter", LanguageKeys["lblDiameter"].ToString());
-            sortKeys.Add("quantity", LanguageKeys["lblQuantity"].ToString());
-            sortKeys.Add("parameters", LanguageKeys["gbParameters"].ToString());
+            sortKeys.Add("b.barid", LanguageKeys["lblBarID"]);
+            sortKeys.Add("s.steelType", LanguageKeys["lblSteelType"]);
+            sortKeys.Add("diameter", LanguageKeys["lblDiameter"]);
+            sortKeys.Add("quantity", LanguageKeys["lblQuantity"]);
+            sortKeys.Add("parameters", LanguageKeys["gbParameters"]);
             if (reportname.Equals("General"))
             {
-                sortKeys.Add("length", LanguageKeys["UnitLength"].ToString());
-                sortKeys.Add("weight", LanguageKeys["UnitWeight"].ToString());
-                sortKeys.Add("totallength", LanguageKeys["lblTotalLength"].ToString());
-                sortKeys.Add("totalweight", LanguageKeys["lblTotalWight"].ToString());
-                sortKeys.Add("name", LanguageKeys["lblNameInDwg"].ToString());
-                sortKeys.Add("element", LanguageKeys["lblElement"].ToString());
-                sortKeys.Add("location", LanguageKeys["lblLocation"].ToString());
+                sortKeys.Add("length", LanguageKeys["UnitLength"]);
+                sortKeys.Add("weight", LanguageKeys["UnitWeight"]);
+                sortKeys.Add("totallength", LanguageKeys["lblTotalLength"]);
+                sortKeys.Add("totalweight", LanguageKeys["lblTotalWight"]);
+                sortKeys.Add("name", LanguageKeys["lblNameInDwg"]);
+                sortKeys.Add("element", LanguageKeys["lblElement"]);
+                sortKeys.Add("location", LanguageKeys["lblLocation"]);
             }
             else
             {
-                sortKeys.Add("shapeid", LanguageKeys["lblShapeId"].ToString());
-                sortKeys.Add("note", LanguageKeys["lblNote"].ToString());
+                sortKeys.Add("shapeid", LanguageKeys["lblShapeId"]);
+                sortKeys.Add("note", LanguageKeys["lblNote"]);
             }
             rbSBAsc.Checked = true;
             cmbSortBy.DataSource = new BindingSource(sortKeys, null);
@@ -197,26 +197,26 @@ namespace BarList
         private void frmReprotHeading_Load(object sender, EventArgs e)
         {
             populateDropDown();
-            this.Text = LanguageKeys["frmReprotHeading"].ToString();
+            this.Text = LanguageKeys["frmReprotHeading"];
             try
             {
-                lblGeneralHeader.Text = LanguageKeys["lblGeneralHeader"].ToString();
-                lblOrderHeader.Text = LanguageKeys["lblOrderHeader"].ToString();
-                lblFooter.Text = LanguageKeys["lblFooter"].ToString();
-                lblReportName.Text = LanguageKeys["lblReportName"].ToString();
-                btnContinue.Text = LanguageKeys["btnContinue"].ToString();
-                lblLocation.Text = LanguageKeys["locationFilter"].ToString();
-                lblLanguageNotification.Text = LanguageKeys["lblLanguageNotification"].ToString();
+                lblGeneralHeader.Text = LanguageKeys["lblGeneralHeader"];
+                lblOrderHeader.Text = LanguageKeys["lblOrderHeader"];
+                lblFooter.Text = LanguageKeys["lblFooter"];
+                lblReportName.Text = LanguageKeys["lblReportName"];
+                btnContinue.Text = LanguageKeys["btnContinue"];
+                lblLocation.Text = LanguageKeys["locationFilter"];
+                lblLanguageNotification.Text = LanguageKeys["lblLanguageNotification"];
                
-                btnCancel.Text = LanguageKeys["btnExit"].ToString();
-                gbSortBy.Text = LanguageKeys["gbSortBy"].ToString();
-                gbThenSortBy.Text = LanguageKeys["gbThenSortBy"].ToString();
-                rbSBAsc.Text = LanguageKeys["lblAscending"].ToString();
-                rbTSBAsc.Text = LanguageKeys["lblAscending"].ToString();
-                rbSBDesc.Text = LanguageKeys["lblDesccending"].ToString();
-                rbTSBDesc.Text = LanguageKeys["lblDesccending"].ToString();
-                btnFilterSupplier.Text = LanguageKeys["btnFilterSupplier"].ToString();
-                cbShapeColEmpty.Text = LanguageKeys["cbShapeColEmpty"].ToString();
+                btnCancel.Text = LanguageKeys["btnExit"];
+                gbSortBy.Text = LanguageKeys["gbSortBy"];
+                gbThenSortBy.Text = LanguageKeys["gbThenSortBy"];
+                rbSBAsc.Text = LanguageKeys["lblAscending"];
+                rbTSBAsc.Text = LanguageKeys["lblAscending"];
+                rbSBDesc.Text = LanguageKeys["lblDesccending"];
+                rbTSBDesc.Text = LanguageKeys["lblDesccending"];
+                btnFilterSupplier.Text = LanguageKeys["btnFilterSupplier"];
+                cbShapeColEmpty.Text = LanguageKeys["cbShapeColEmpty"];
                 cbShapeColEmpty.Checked = false;
             }
             catch
@@ -230,15 +230,15 @@ namespace BarList
             }
             if(txtGeneralHeader.Text.Trim().Length < 1)
             {
-                txtGeneralHeader.Text = rptLanguageKeys["generalHeaderText"].ToString();
+                txtGeneralHeader.Text = rptLanguageKeys["generalHeaderText"];
             }
             if (txtOrderHeader.Text.Trim().Length < 1)
             {
-                txtOrderHeader.Text = rptLanguageKeys["orderHeaderText"].ToString();
+                txtOrderHeader.Text = rptLanguageKeys["orderHeaderText"];
             }
             if (txtFooter.Text.Trim().Length < 1)
             {
-                txtFooter.Text = rptLanguageKeys["footerText"].ToString();
+                txtFooter.Text = rptLanguageKeys["footerText"];
             }
             txtReprotName.Text = reportname + " " + list + " " + DateTime.Now.Day.ToString().PadLeft(2,'0') + DateTime.Now.Month.ToString().PadLeft(2, '0') + DateTime.Now.Year.ToString();
             btnContinue.Select();
@@ -262,7 +262,7 @@ namespace BarList
         {
             
             frmFilterSuppliers.LanguageKeys = LanguageKeys;
-            if (LanguageKeys["Orientation"].ToString().Equals("R2L"))
+            if (LanguageKeys["Orientation"].Equals("R2L"))
             {
                 frmFilterSuppliers.lang = "he-IL";
             }

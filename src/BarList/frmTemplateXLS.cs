@@ -92,7 +92,7 @@ namespace BarList
 
                         if (thisDs.Tables[0].Rows.Count > 1)
                         {
-                            chk.Text = LanguageKeys["cbSelectAll"]; ;
+                            chk.Text = LanguageKeys["cbSelectAll"];
                             chk.Tag = flowLayoutPanel.Name;
                             chk.Font = new Font("Microsoft Sans Serif", 10.25F, FontStyle.Regular);
                             chk.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
@@ -106,7 +106,7 @@ namespace BarList
                         for (int i = 0; i < thisDs.Tables[0].Rows.Count; i++)
                         {
                             chk = new CheckBox();
-                            chk.Text = LanguageKeys[thisDs.Tables[0].Rows[i][1].ToString()].ToString().Trim();
+                            chk.Text = LanguageKeys[thisDs.Tables[0].Rows[i][1].ToString()].Trim();
                             chk.Tag = thisDs.Tables[0].Rows[i]["id"];
                             chk.Font = new Font("Microsoft Sans Serif", 10.25F, FontStyle.Regular);
                             chk.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
@@ -133,8 +133,8 @@ namespace BarList
             try
             {
                 string[] reportColumnsArr = null;
-                if (Properties.Settings.Default.reportColumns!=null && Properties.Settings.Default.reportColumns.ToString().Length>0){
-                reportColumnsArr = Properties.Settings.Default.reportColumns.ToString().Split(',');}
+                if (Properties.Settings.Default.reportColumns!=null && Properties.Settings.Default.reportColumns.Length>0){
+                reportColumnsArr = Properties.Settings.Default.reportColumns.Split(',');}
 
                 SQLiteCommand command = new SQLiteCommand();
                 command.Connection = conn.thisConnection;
@@ -152,7 +152,7 @@ namespace BarList
                         CheckBox chk = new CheckBox();
                         if (sqlreader.FieldCount > 1)
                         {
-                            chk.Text = LanguageKeys["cbSelectAll"]; ;
+                            chk.Text = LanguageKeys["cbSelectAll"];
                             chk.Tag = flowLayoutPanel.Name;
                             chk.Font = new Font("Microsoft Sans Serif", 10.25F, FontStyle.Regular);
                             chk.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
@@ -173,7 +173,7 @@ namespace BarList
                         for (int i = 1; i <= sqlreader.FieldCount; i++)
                         {
                             chk = new CheckBox();
-                            chk.Text = rptLanguageKeys[sqlreader.GetName(i-1)].ToString();
+                            chk.Text = rptLanguageKeys[sqlreader.GetName(i-1)];
                             chk.Tag = sqlreader.GetName(i-1);
                             chk.Font = new Font("Microsoft Sans Serif", 10.25F, FontStyle.Regular);
                             chk.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
@@ -182,7 +182,7 @@ namespace BarList
 
                             if (reportColumnsArr != null)
                             {
-                                if (reportColumnsArr.Contains(sqlreader.GetName(i - 1).ToString()))
+                                if (reportColumnsArr.Contains(sqlreader.GetName(i - 1)))
                                     chk.Checked = true;
                                 else chk.Checked = false;
                             }
@@ -258,8 +258,8 @@ namespace BarList
                 conn.thisConnection.Close();
                 if (thisDs.Tables["search"].Rows.Count > 0)
                 {
-                    dtpToDate.Value = new DateTime(int.Parse(thisDs.Tables["search"].Rows[0]["maxdate"].ToString().Split('-')[0].ToString()), int.Parse(thisDs.Tables["search"].Rows[0]["maxdate"].ToString().Split('-')[1].ToString()), int.Parse(thisDs.Tables["search"].Rows[0]["maxdate"].ToString().Split('-')[2].ToString()));
-                    dtpFromDate.Value = new DateTime(int.Parse(thisDs.Tables["search"].Rows[0]["mindate"].ToString().Split('-')[0].ToString()), int.Parse(thisDs.Tables["search"].Rows[0]["mindate"].ToString().Split('-')[1].ToString()), int.Parse(thisDs.Tables["search"].Rows[0]["mindate"].ToString().Split('-')[2].ToString()));
+                    dtpToDate.Value = new DateTime(int.Parse(thisDs.Tables["search"].Rows[0]["maxdate"].ToString().Split('-')[0]), int.Parse(thisDs.Tables["search"].Rows[0]["maxdate"].ToString().Split('-')[1]), int.Parse(thisDs.Tables["search"].Rows[0]["maxdate"].ToString().Split('-')[2]));
+                    dtpFromDate.Value = new DateTime(int.Parse(thisDs.Tables["search"].Rows[0]["mindate"].ToString().Split('-')[0]), int.Parse(thisDs.Tables["search"].Rows[0]["mindate"].ToString().Split('-')[1]), int.Parse(thisDs.Tables["search"].Rows[0]["mindate"].ToString().Split('-')[2]));
 
                 }
                 else
@@ -324,7 +324,7 @@ namespace BarList
             }
             catch (Exception err)
             {
-                Console.Write(err.Message.ToString());
+                Console.Write(err.Message);
             }
         }
 
@@ -356,15 +356,15 @@ namespace BarList
             //Load Labels
             try
             {
-                lblNewProjectName.Text = LanguageKeys["lblNewProjectName"].ToString();
-                lbWeather.Text = LanguageKeys["lbWeather"].ToString();
-                lblSiteConditions.Text = LanguageKeys["lblSiteConditions"].ToString();
-                lblStatus.Text = LanguageKeys["lblStatus"].ToString();
-                lblFreeTxt.Text = LanguageKeys["lblFreeTxt"].ToString();
-                lblReportColumns.Text = LanguageKeys["lblReportColumns"].ToString();
-                lblFromToDate.Text = LanguageKeys["lblFromDate"].ToString();
-                lblToDate.Text = LanguageKeys["lblToDate"].ToString();
-                btnGenerateTemplateXLS.Text = LanguageKeys["btnGenerateTemplateXLS"].ToString();
+                lblNewProjectName.Text = LanguageKeys["lblNewProjectName"];
+                lbWeather.Text = LanguageKeys["lbWeather"];
+                lblSiteConditions.Text = LanguageKeys["lblSiteConditions"];
+                lblStatus.Text = LanguageKeys["lblStatus"];
+                lblFreeTxt.Text = LanguageKeys["lblFreeTxt"];
+                lblReportColumns.Text = LanguageKeys["lblReportColumns"];
+                lblFromToDate.Text = LanguageKeys["lblFromDate"];
+                lblToDate.Text = LanguageKeys["lblToDate"];
+                btnGenerateTemplateXLS.Text = LanguageKeys["btnGenerateTemplateXLS"];
 
             }
             catch
@@ -374,7 +374,7 @@ namespace BarList
 
             if (projectID.Equals(""))
             {
-                MessageBox.Show(LanguageKeys["NoProjectSelected"], LanguageKeys["frmTemplates"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LanguageKeys["NoProjectSelected"], LanguageKeys["frmTemplates"], MessageBoxButtons.OK, MessageBoxIcon.Error);
                 txtProjectName.Focus();
             }
             else
@@ -509,7 +509,7 @@ namespace BarList
         {
             if (projectID.Equals(""))
             {
-                MessageBox.Show(LanguageKeys["NoProjectSelected"], LanguageKeys["frmTemplates"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LanguageKeys["NoProjectSelected"], LanguageKeys["frmTemplates"], MessageBoxButtons.OK, MessageBoxIcon.Error);
                 txtProjectName.Focus();
             }
             else
@@ -517,7 +517,7 @@ namespace BarList
                 Dictionary<string, string> dic = getSelctedKeys(flpReportColumn);
                 if ((dic == null) || (dic != null && dic.Count < 1))
                 {
-                    MessageBox.Show(LanguageKeys["errNoReportColumnsSelected"], LanguageKeys["frmTemplates"].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(LanguageKeys["errNoReportColumnsSelected"], LanguageKeys["frmTemplates"], MessageBoxButtons.OK, MessageBoxIcon.Error);
                     flpReportColumn.Focus();
                 }
                 else

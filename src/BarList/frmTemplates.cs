@@ -30,12 +30,12 @@ namespace BarList
         {
             try
             {
-                this.Text = LanguageKeys["frmTemplates"].ToString();
-                colProjectName.HeaderText = LanguageKeys["lblNewProjectName"].ToString();
-                colContractor.HeaderText = LanguageKeys["lblContractor"].ToString();
-                colStartDate.HeaderText = LanguageKeys["lblProjectDate"].ToString();
-                btnOpen.Text = LanguageKeys["btnGenerateTemplateXLS"].ToString();
-                btnExit.Text = LanguageKeys["btnExit"].ToString();
+                this.Text = LanguageKeys["frmTemplates"];
+                colProjectName.HeaderText = LanguageKeys["lblNewProjectName"];
+                colContractor.HeaderText = LanguageKeys["lblContractor"];
+                colStartDate.HeaderText = LanguageKeys["lblProjectDate"];
+                btnOpen.Text = LanguageKeys["btnGenerateTemplateXLS"];
+                btnExit.Text = LanguageKeys["btnExit"];
             }
             catch
             {
