@@ -160,7 +160,7 @@ namespace BarList
 
         private void txtLocation_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Return)
                 if (txtListName.Text.Trim().Length > 0)
                     btnDuplicate.Focus();
         }
@@ -184,7 +184,7 @@ namespace BarList
 
         private void txtListName_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Return)
             {
                 txtLocationFilter.Focus();
             }
@@ -192,7 +192,7 @@ namespace BarList
 
         private void txtLocationFilter_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Return)
             {
                 btnDuplicate.Focus();
             }

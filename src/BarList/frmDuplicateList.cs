@@ -128,7 +128,7 @@ namespace BarList
 
         private void txtListNo_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!char.IsNumber(e.KeyChar) && !e.KeyChar.Equals((char)8))
+            if (!char.IsNumber(e.KeyChar) && !e.KeyChar.Equals((char)Keys.Back))
             {
                      e.Handled = true;
             }

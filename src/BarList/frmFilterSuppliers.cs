@@ -787,7 +787,7 @@ namespace BarList
 
         private void txtDistance_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Return)
             {
                 if (txtDistance.Text.Trim().Length > 0)
                 {
@@ -796,7 +796,7 @@ namespace BarList
                     dgbProduct.Visible = true;
                 }
             }
-            else if (!Char.IsNumber(e.KeyChar) && e.KeyChar != (char)8)
+            else if (!Char.IsNumber(e.KeyChar) && e.KeyChar != (char)Keys.Back)
             {
                 e.Handled = true;
             }
@@ -984,7 +984,7 @@ namespace BarList
 
             string strFindStr = "";
 
-            if (e.KeyChar == (char)8)
+            if (e.KeyChar == (char)Keys.Back)
             {
                 if (xcb.SelectionStart <= 1)
                 { xcb.Text = ""; }
@@ -1028,7 +1028,7 @@ namespace BarList
             cmbLocation.DroppedDown = false;
             if (cmbLocation.SelectedIndex > -1)
             {
-                if (e.KeyChar == (char)13)
+                if (e.KeyChar == (char)Keys.Return)
                 {
                     txtSearch.Focus();
                 }
@@ -1322,7 +1322,7 @@ namespace BarList
         {
             if (dgvSearch.Rows.Count > 0)
             {
-                if (e.KeyChar == (char)13)
+                if (e.KeyChar == (char)Keys.Return)
                 {
                     dgvSearch.Focus();
                 }
@@ -1356,7 +1356,7 @@ namespace BarList
         {
             if (dgvSearch.Rows.Count > 0)
             {
-                if (e.KeyChar == (char)13)
+                if (e.KeyChar == (char)Keys.Return)
                 {
                     if (dgvSearch.RowCount > 0)
                     {
@@ -1544,7 +1544,7 @@ namespace BarList
 
         private void txtMaterial_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Return)
             {
                 if (txtMaterial.Text.Trim().Length > 0)
                 {

@@ -137,7 +137,7 @@ namespace BarList
 
         private void txtReprotName_KeyPress(object sender, KeyPressEventArgs e)
         {
-           if(txtReprotName.Text.Trim().Length > 0 && e.KeyChar == (char)13)
+           if(txtReprotName.Text.Trim().Length > 0 && e.KeyChar == (char)Keys.Return)
             {
                 txtLocation.Focus();
             }
@@ -145,7 +145,7 @@ namespace BarList
 
         private void txtHeader_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (txtGeneralHeader.Text.Trim().Length > 0 && e.KeyChar == (char)13)
+            if (txtGeneralHeader.Text.Trim().Length > 0 && e.KeyChar == (char)Keys.Return)
             {
                 txtFooter.Focus();
             }
@@ -153,7 +153,7 @@ namespace BarList
 
         private void txtFooter_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (txtFooter.Text.Trim().Length > 0 && e.KeyChar == (char)13)
+            if (txtFooter.Text.Trim().Length > 0 && e.KeyChar == (char)Keys.Return)
             {
                 txtReprotName.Focus();
             }
@@ -252,7 +252,7 @@ namespace BarList
         }
         private void txtLocation_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if ( e.KeyChar == (char)13)
+            if ( e.KeyChar == (char)Keys.Return)
             {
                 btnContinue.Focus();
             }
