@@ -238,7 +238,7 @@ namespace BarList
                                 }
                                 query = "Insert into t_bars (`oid`, `barid`,`shapeid`,`name`,`nickname`,`steeltype`,`diameter`,`quantity`,`totallength`,`totalweight`,`date`,  `user`, `list`,`picture`, bareimage ) values (" +
                                 lastCounter.ToString() + ", @barid,1,'','1 11', @steeltype, @diameter, @quantity," +
-                                Math.Round((double)(float.Parse(r.Bendings) * int.Parse(r.Note) / 100f), 2).ToString() + "," + Math.Round((double)(float.Parse(diameterDic[float.Parse(r.Name)]) * (float.Parse(r.Bendings) * int.Parse(r.Note) / 100f)), 4).ToString() +
+                                Math.Round(float.Parse(r.Bendings) * int.Parse(r.Note) / 100f, 2).ToString() + "," + Math.Round(float.Parse(diameterDic[float.Parse(r.Name)]) * (float.Parse(r.Bendings) * int.Parse(r.Note) / 100f), 4).ToString() +
                                 ",'" + DateTime.Now.Year.ToString() + "-" + DateTime.Now.Month.ToString().PadLeft(2, '0') + "-" + DateTime.Now.Day.ToString().PadLeft(2, '0') + "'," + 
                                 userId.ToString() + "," + listid.ToString()+ ", @image, @bareimage)";
                                 
