@@ -71,7 +71,7 @@ namespace BarList
                 adap.Fill(ds, "oid");
 
                 sql = "";
-                long Lastoidid = conn.thisConnection.LastInsertRowId;
+                long newListId = conn.thisConnection.LastInsertRowId;
                 if (ds.Tables["oid"].Rows.Count > 0)
                 {
                     for (int i = 0; i < ds.Tables["oid"].Rows.Count; i++)
@@ -84,7 +84,7 @@ namespace BarList
                         c.Parameters.AddWithValue("@newoid", oidBase + i + 1);
                         c.Parameters.AddWithValue("@barid", i + 1);
                         c.Parameters.AddWithValue("@user", user.ToUpper());
-                        c.Parameters.AddWithValue("@newlist", Lastoidid);
+                        c.Parameters.AddWithValue("@newlist", newListId);
                         c.Parameters.AddWithValue("@oid", ds.Tables["oid"].Rows[i]["oid"]);
                         c.Parameters.AddWithValue("@id", id);
                         c.ExecuteNonQuery();

@@ -780,9 +780,7 @@ namespace BarList
         private void cmbLocation_SelectedIndexChanged(object sender, EventArgs e)
         {
             ComboBox lb = (ComboBox)sender;
-            if (!lb.Focus())
-            {
-            }
+            lb.Focus();
         }
 
         private void txtDistance_KeyPress(object sender, KeyPressEventArgs e)

@@ -73,7 +73,7 @@ namespace BarList
             }
         }
 
-        private void Load_combo(string query, FlowLayoutPanel flowLayoutPanel, bool isLoadFromLang = true)
+        private void Load_group(string query, FlowLayoutPanel flowLayoutPanel, bool isLoadFromLang = true)
         {
             try
             {
@@ -384,9 +384,9 @@ namespace BarList
                 getMaxMindate("select  max(strftime( '%Y-%m-%d' , reportDate)) maxdate,  min(strftime( '%Y-%m-%d' , reportDate)) mindate from t_template_daily_report a WHERE projectID = @projectID");
 
                 //Load Group items
-                Load_combo("select DISTINCT weather id, b.value from t_template_daily_report a, T_TEMPLATE_LOOKUP_VALUE b WHERE projectID = @projectID and a.weather = b.id", flpWeather, true);
-                Load_combo("select DISTINCT siteConditions id, b.value from t_template_daily_report a, T_TEMPLATE_LOOKUP_VALUE b WHERE projectID = @projectID and a.siteConditions = b.id", flpSiteConditions, true);
-                Load_combo("select DISTINCT a.status id, b.value from t_template_daily_report a, T_TEMPLATE_LOOKUP_VALUE b WHERE projectID = @projectID and a.status = b.id", flpStatus, true);
+                Load_group("select DISTINCT weather id, b.value from t_template_daily_report a, T_TEMPLATE_LOOKUP_VALUE b WHERE projectID = @projectID and a.weather = b.id", flpWeather, true);
+                Load_group("select DISTINCT siteConditions id, b.value from t_template_daily_report a, T_TEMPLATE_LOOKUP_VALUE b WHERE projectID = @projectID and a.siteConditions = b.id", flpSiteConditions, true);
+                Load_group("select DISTINCT a.status id, b.value from t_template_daily_report a, T_TEMPLATE_LOOKUP_VALUE b WHERE projectID = @projectID and a.status = b.id", flpStatus, true);
 
                 Load_column(reportColumnsQuery + " LIMIT 1", flpReportColumn);
 
