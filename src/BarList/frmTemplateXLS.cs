@@ -277,9 +277,8 @@ namespace BarList
                 if (conn.thisConnection.State == ConnectionState.Open)
                     conn.thisConnection.Close();
                 dtpToDate.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
+                dtpFromDate.Value = new DateTime(dtpToDate.Value.AddDays(-365).Year, dtpToDate.Value.AddDays(-365).Month, dtpToDate.Value.AddDays(-365).Day);
             }
-
-            dtpFromDate.Value = new DateTime(dtpToDate.Value.AddDays(-365).Year, dtpToDate.Value.AddDays(-365).Month, dtpToDate.Value.AddDays(-365).Day);
         }
 
         private void getProjectData(string projectID)
@@ -414,36 +413,46 @@ namespace BarList
         private void bw_DoWork(object sender, DoWorkEventArgs e)
         {
             generateExcel();
+            //the Excel objects that generateExcel used are released once it has returned
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         //the project's daily reports between the two dates, kept by the checked boxes and the free text,
         //written in the checked columns to an .xls under pdfDir + user
+        //(it runs on the background worker: the boxes, dates and free text are read on the form's own thread)
         private void generateExcel()
         {
-            Dictionary<string, string> columns = getSelctedKeys(flpReportColumn);
-            Properties.Settings.Default.reportColumns = string.Join(",", columns.Keys);
-            Properties.Settings.Default.Save();
+            Dictionary<string, string> columns = null;
+            SQLiteCommand command = new SQLiteCommand(conn.thisConnection);
+            Invoke((MethodInvoker)delegate
+            {
+                columns = getSelctedKeys(flpReportColumn);
+                Properties.Settings.Default.reportColumns = string.Join(",", columns.Keys);
+                Properties.Settings.Default.Save();
 
-            string query = reportColumnsQuery + " and date(dr.reportDate) between @fromDate and @toDate"
-                + filterBy("dr.weather", flpWeather) + filterBy("dr.siteConditions", flpSiteConditions) + filterBy("dr.status", flpStatus);
-            if (txtFreeText.Text.Trim().Length > 0)
-                query += " and (ifnull(dr.remarks,'') || ' ' || ifnull(tools_remark,'') || ' ' || ifnull(done_today,'') || ' ' || ifnull(dr.leaderComments,'') || ' ' || ifnull(dr.natureOfExceptions,'')) like '%' || @freeText || '%'";
-            query += " order by date(dr.reportDate)";
+                string query = reportColumnsQuery + " and date(dr.reportDate) between @fromDate and @toDate"
+                    + filterBy("dr.weather", flpWeather) + filterBy("dr.siteConditions", flpSiteConditions) + filterBy("dr.status", flpStatus);
+                if (txtFreeText.Text.Trim().Length > 0)
+                    query += " and (ifnull(dr.remarks,'') || ' ' || ifnull(tools_remark,'') || ' ' || ifnull(done_today,'') || ' ' || ifnull(dr.leaderComments,'') || ' ' || ifnull(dr.natureOfExceptions,'')) like '%' || @freeText || '%'";
+                command.CommandText = query + " order by date(dr.reportDate)";
+                command.Parameters.AddWithValue("@projectID", projectID);
+                command.Parameters.AddWithValue("@fromDate", dtpFromDate.Value.ToString("yyyy-MM-dd"));
+                command.Parameters.AddWithValue("@toDate", dtpToDate.Value.ToString("yyyy-MM-dd"));
+                command.Parameters.AddWithValue("@freeText", txtFreeText.Text.Trim());
+            });
+            Excel.Application excel = null;
+            Excel.Workbook workbook = null;
             try
             {
                 string dir = Path.Combine(pdfDir, user);
                 if (!Directory.Exists(dir)) Directory.CreateDirectory(dir);
                 string fileName = Path.Combine(dir, "Template " + projectID + " " + DateTime.Now.ToString("ddMMyyyy") + ".xls");
                 object missing = System.Reflection.Missing.Value;
-                SQLiteCommand command = new SQLiteCommand(query, conn.thisConnection);
-                command.Parameters.AddWithValue("@projectID", projectID);
-                command.Parameters.AddWithValue("@fromDate", dtpFromDate.Value.ToString("yyyy-MM-dd"));
-                command.Parameters.AddWithValue("@toDate", dtpToDate.Value.ToString("yyyy-MM-dd"));
-                command.Parameters.AddWithValue("@freeText", txtFreeText.Text.Trim());
                 conn.thisConnection.Open();
 
-                Excel.Application excel = new Excel.Application();
-                Excel.Workbook workbook = excel.Workbooks.Add(missing);
+                excel = new Excel.Application();
+                workbook = excel.Workbooks.Add(missing);
                 Excel.Worksheet worksheet = (Excel.Worksheet)workbook.Worksheets[1];
                 using (SQLiteDataReader reader = command.ExecuteReader())
                 {
@@ -470,7 +479,7 @@ namespace BarList
                 worksheet.Columns.AutoFit();
                 workbook.SaveAs(fileName, Excel.XlFileFormat.xlWorkbookNormal, missing, missing, missing, missing, Excel.XlSaveAsAccessMode.xlExclusive, missing, missing, missing, missing, missing);
                 workbook.Close(true, missing, missing);
-                excel.Quit();
+                workbook = null;
 
                 if (LogWriterFlag)
                 {
@@ -489,7 +498,14 @@ namespace BarList
             {
                 if (conn.thisConnection.State == ConnectionState.Open)
                     conn.thisConnection.Close();
+                if (workbook != null)
+                    workbook.Close(false, Type.Missing, Type.Missing);
                 MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                if (excel != null)
+                    excel.Quit();
             }
         }
 

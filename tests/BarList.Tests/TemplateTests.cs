@@ -88,7 +88,13 @@ namespace BarList.Tests
         {
             Project();
             using (Ui ui = new Ui())
-                Run(f => { Ui.SetText(f, "txtFreeText", "crane"); ChooseColumns(f, "llbReportDate", "lblRemark"); Ui.Click(f, "btnGenerateTemplateXLS"); }, f => { }, ui);
+                Run(f =>
+                {
+                    // the dates open on the project's first and last reports
+                    Assert.Equal(new DateTime(2026, 10, 5), Ui.Get<DateTimePicker>(f, "dtpFromDate").Value.Date);
+                    Assert.Equal(new DateTime(2026, 11, 25), Ui.Get<DateTimePicker>(f, "dtpToDate").Value.Date);
+                    Ui.SetText(f, "txtFreeText", "crane"); ChooseColumns(f, "llbReportDate", "lblRemark"); Ui.Click(f, "btnGenerateTemplateXLS");
+                }, f => { }, ui);
             ISheet sheet;
             using (FileStream stream = File.OpenRead(file)) sheet = new HSSFWorkbook(stream).GetSheetAt(0);
             Assert.Equal(1, sheet.LastRowNum);
