@@ -33,7 +33,7 @@ namespace BarList
 
             int id = int.Parse(list);
             string sql = "";
-            if (txtListName.Text.Trim().Length > 1)
+            if (txtListName.Text.Trim().Length > 0)
                 sql = "insert into t_list (list, project, `owner`, info, postdate,  usercode, unit) select @listname as list, project, `owner`, info, date('now'), (select id from user where upper(userid) = @user) user, unit from t_list where id = @id";
             else
                 sql = "insert into t_list (list, project, `owner`, info, postdate,  usercode, unit) select list, project, `owner`, info, date('now'), (select id from user where upper(userid) = @user) user,unit from t_list where id = @id";
@@ -56,7 +56,7 @@ namespace BarList
                 long oidBase = long.Parse(txtOid.Text);
 
                 c = new System.Data.SQLite.SQLiteCommand(sql, conn.thisConnection);
-                if (txtListName.Text.Trim().Length > 1)
+                if (txtListName.Text.Trim().Length > 0)
                     c.Parameters.AddWithValue("@listname", txtListName.Text.Trim());
                 c.Parameters.AddWithValue("@user", user.ToUpper());
                 c.Parameters.AddWithValue("@id", id);
@@ -259,7 +259,7 @@ namespace BarList
                 System.IO.Directory.CreateDirectory(pdfDirectory);
             }
 
-            if (txtListName.Text.Trim().Length > 1)
+            if (txtListName.Text.Trim().Length > 0)
                 sql1 = "select  @listname as list, project, `owner`, info, date('now') postdate, (select id from user where upper(userid) = @user) user, unit from t_list where id = @id";
             else
                 sql1 = "select list, project, `owner`, info, date('now') date, (select id from user where upper(userid) = @user) user,unit from t_list where id = @id";
@@ -278,7 +278,7 @@ namespace BarList
                 cmd.CommandTimeout = 0;
                 cmd.CommandType = System.Data.CommandType.Text;
                 cmd.CommandText = sql1;
-                if (txtListName.Text.Trim().Length > 1)
+                if (txtListName.Text.Trim().Length > 0)
                     cmd.Parameters.AddWithValue("@listname", txtListName.Text.Trim());
                 cmd.Parameters.AddWithValue("@user", user.ToUpper());
                 cmd.Parameters.AddWithValue("@id", id);
@@ -469,7 +469,7 @@ namespace BarList
             {
                 System.IO.Directory.CreateDirectory(pdfDirectory);
             }
-            if (txtListName.Text.Trim().Length > 1)
+            if (txtListName.Text.Trim().Length > 0)
                 listNameColumn = "@listname as listname";
             else
                 listNameColumn = "l.list as listname";
@@ -492,7 +492,7 @@ namespace BarList
                 cmd.CommandTimeout = 0;
                 cmd.CommandType = System.Data.CommandType.Text;
                 cmd.CommandText = sql;
-                if (txtListName.Text.Trim().Length > 1)
+                if (txtListName.Text.Trim().Length > 0)
                     cmd.Parameters.AddWithValue("@listname", txtListName.Text.Trim());
                 cmd.Parameters.AddWithValue("@user", user.ToUpper());
                 cmd.Parameters.AddWithValue("@id", id);

@@ -16,7 +16,8 @@ namespace BarList
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            if (txtListNo.Text.Trim() == string.Empty)
+            int listno;
+            if (!int.TryParse(txtListNo.Text.Trim(), out listno))
             {
                 MessageBox.Show("Please provide List no to copy!", "BarList", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtListNo.Focus();
@@ -29,10 +30,8 @@ namespace BarList
                 return;
             }
 
-            int listno = int.Parse(txtListNo.Text.Trim());
-
             string sSQL = "";
-            if (txtListName.Text.Trim().Length > 1) sSQL = "insert into t_list (list, project, `owner`, info, postdate,  usercode) select @listname as list, project, `owner`, info, date('now'), (select id from user where userid = @user) user from t_list where id = " + listno.ToString();
+            if (txtListName.Text.Trim().Length > 0) sSQL = "insert into t_list (list, project, `owner`, info, postdate,  usercode) select @listname as list, project, `owner`, info, date('now'), (select id from user where userid = @user) user from t_list where id = " + listno.ToString();
             else sSQL = "insert into t_list (list, project, `owner`, info, postdate,  usercode) select list, project, `owner`, info, date('now'), (select id from user where userid = @user) user from t_list where id = " + listno.ToString();
             SQLiteTransaction tr = null;
             try

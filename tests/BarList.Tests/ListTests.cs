@@ -93,16 +93,17 @@ namespace BarList.Tests
             {
                 menu.Show();
                 ui.When<frmList>(f => Ui.Click(f, "btnDuplicateList"))
-                  .When<frmDuplicateList>(f => { Ui.SetText(f, "txtListNo", "1"); Ui.SetText(f, "txtListName", "Slab B"); Ui.Click(f, "btnSave"); })
+                  // a pasted number that is no number asks for one
+                  .When<frmDuplicateList>(f => { Ui.SetText(f, "txtListNo", "1a"); Ui.Click(f, "btnSave"); Ui.SetText(f, "txtListNo", "1"); Ui.SetText(f, "txtListName", "Slab B"); Ui.Click(f, "btnSave"); })
                   // bar 1 deleted: the bars left are numbered 2 and 3
                   .When<frmList>(f => { Db.Exec("delete from t_bars where oid = 1; delete from t_bar_parameters where barid = 1"); Ui.Click(f, "btnDuplicateList"); })
-                  .When<frmDuplicateList>(f => { Ui.SetText(f, "txtListNo", "1"); Ui.SetText(f, "txtListName", "Slab C"); Ui.Click(f, "btnSave"); })
+                  .When<frmDuplicateList>(f => { Ui.SetText(f, "txtListNo", "1"); Ui.SetText(f, "txtListName", "C"); Ui.Click(f, "btnSave"); })
                   .When<frmList>(f => f.Close());
                 Ui.Click(menu, "btnChooseBarlist");
-                Assert.Equal(new[] { "Copied successfully", "Copied successfully" }, ui.Messages.ToArray());
+                Assert.Equal(new[] { "Please provide List no to copy!", "Copied successfully", "Copied successfully" }, ui.Messages.ToArray());
             }
-            DataTable bars = Db.Query("select l.list, b.oid, b.barid, b.location, p.value, b.date = date('now') from t_bars b join t_list l on l.id = b.list join t_bar_parameters p on p.barid = b.oid where l.list in ('Slab B', 'Slab C') order by b.oid");
-            Assert.Equal(new[] { "Slab B|4|1|Floor 1|250|1", "Slab B|5|2|Floor 2|600|1", "Slab B|6|3|Floor 1|120|1", "Slab C|7|2|Floor 2|600|1", "Slab C|8|3|Floor 1|120|1" },
+            DataTable bars = Db.Query("select l.list, b.oid, b.barid, b.location, p.value, b.date = date('now') from t_bars b join t_list l on l.id = b.list join t_bar_parameters p on p.barid = b.oid where l.list in ('Slab B', 'C') order by b.oid");
+            Assert.Equal(new[] { "Slab B|4|1|Floor 1|250|1", "Slab B|5|2|Floor 2|600|1", "Slab B|6|3|Floor 1|120|1", "C|7|2|Floor 2|600|1", "C|8|3|Floor 1|120|1" },
                 bars.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray());
             Assert.Equal("Tower", Db.Scalar("select project from t_list where list = 'Slab B'"));
         }
