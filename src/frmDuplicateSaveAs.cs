@@ -110,7 +110,8 @@ namespace BarList
             }
             catch (Exception err)
             {
-                trans.Rollback();
+                if (trans != null)
+                    trans.Rollback();
                 MessageBox.Show(err.Message, "Error");
             }
             finally
@@ -155,6 +156,7 @@ namespace BarList
             {
                 if (conn.thisConnection.State == System.Data.ConnectionState.Open)
                     conn.thisConnection.Close();
+                throw;
             }
         }
 
@@ -239,6 +241,7 @@ namespace BarList
             finally
             {
                 GC.Collect();
+                GC.WaitForPendingFinalizers();
             }
         }
         private void btnExport_Click(object sender, EventArgs e)
@@ -399,6 +402,7 @@ namespace BarList
                     releaseObject(excelWorksheet);
                     releaseObject(excelWorkbook);
                     releaseObject(excel);
+                    excel = null;
                     conn.thisConnection.Close();
                     if (!System.IO.File.Exists(fileNameWithPath))
                     {
@@ -410,6 +414,14 @@ namespace BarList
                 }
                 catch (Exception err2)
                 {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = CurrentCI;
+                    if (excel != null)
+                    {
+                        excelWorkbook.Close(false, missing, missing);
+                        excel.Quit();
+                        releaseObject(excelWorkbook);
+                        releaseObject(excel);
+                    }
                     if (conn.thisConnection.State == System.Data.ConnectionState.Open)
                     {
                         conn.thisConnection.Close();
@@ -517,7 +529,7 @@ namespace BarList
                             for (int i = 0; i < rdr.FieldCount; i++)
                             {
                                 if (i > 0) sb.Append(",");
-                                sb.Append("\"" + rdr[i].ToString() + "\"");
+                                sb.Append("\"" + rdr[i].ToString().Replace("\"", "\"\"") + "\"");
                             }
                             sb.Append(Environment.NewLine);
                         }
@@ -541,14 +553,18 @@ namespace BarList
                     System.Diagnostics.Process.Start("explorer.exe", args);
                     this.Close();
                 }
-                catch (Exception)
+                catch (Exception err2)
                 {
-
+                    if (conn.thisConnection.State == System.Data.ConnectionState.Open)
+                    {
+                        conn.thisConnection.Close();
+                    }
+                    MessageBox.Show(err2.Message);
                 }
             }
-            catch (Exception)
+            catch (Exception err1)
             {
-
+                MessageBox.Show(err1.Message);
             }
         }
 

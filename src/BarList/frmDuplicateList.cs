@@ -114,6 +114,7 @@ namespace BarList
             {
                 if (conn.thisConnection.State == ConnectionState.Open)
                     conn.thisConnection.Close();
+                throw;
             }
         }
 

@@ -54,6 +54,7 @@ namespace BarList.Tests
         {
             Db.SignIn();
             Db.SampleList();
+            Db.Exec("update t_bars set remark = '12\" hook, both ends' where oid = 1");
             string file = Path.Combine(exportDir, "List 1 " + DateTime.Now.ToString("ddMMyyyy") + extension);
             if (File.Exists(file)) File.Delete(file);
             frmDuplicateSaveAs.user = "engineer";
