@@ -123,9 +123,12 @@ namespace BarList
                 {
                     foreach (DataRow row in data.Tables["t_bars"].Rows)
                     {
-                        str = "INSERT INTO `t_bars` values (" + row[0]?.ToString() + "," + row[1]?.ToString() + "," + row[2]?.ToString() + ",'" + row[3]?.ToString() + "','" + row[4]?.ToString() + "'," + row[5]?.ToString() + "," + row[6]?.ToString() + "," + row[7]?.ToString() + "," + row[8]?.ToString() + "," + row[9]?.ToString() + ",'" + row[10]?.ToString() + "','" + row[11]?.ToString() + "','" + row[12]?.ToString() + "','" + row[13]?.ToString() + "','" + row[14].ToString().Replace("'", "''") + "','" + row[15].ToString() + "'," + row[16]?.ToString() + ",@image,'" + row[18].ToString().Replace("'", "''") + "'," + row[19]?.ToString() + ",'" + row[20]?.ToString() + "'," + (row[21].ToString().Trim().Length < 1 ? "-1" : row[21]?.ToString()) + ", @bareimage); ";
+                        str = "INSERT INTO `t_bars` values (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12, @p13, @p14, @p15, @p16, @image, @p18, @p19, @p20, @p21, @bareimage); ";
 
                         cmd = new SQLiteCommand(str, conn.thisConnection);
+                        for (int i = 0; i < 22; i++)
+                            if (i != 17) cmd.Parameters.AddWithValue("@p" + i, row[i]);
+                        if (row[21].ToString().Trim().Length < 1) cmd.Parameters["@p21"].Value = -1;
                         cmd.Parameters.Add("@image", System.Data.DbType.Binary);
                         cmd.Parameters["@image"].Value = row[17];
                         cmd.Parameters.Add("@bareimage", System.Data.DbType.Binary);
@@ -176,16 +179,20 @@ namespace BarList
                 cmd.Transaction = sqlTransaction;
                 cmd.ExecuteNonQuery();
                 str = "delete from t_template_daily_report;";
+                cmd = new SQLiteCommand(str, conn.thisConnection);
+                cmd.Transaction = sqlTransaction;
+                cmd.ExecuteNonQuery();
                 if (data.Tables["t_template_daily_report"] != null && data.Tables["t_template_daily_report"].Rows.Count > 0)
                 {
                     foreach (DataRow row in data.Tables["t_template_daily_report"].Rows)
                     {
-                        str = str + "INSERT INTO `t_template_daily_report` values (" + row[0]?.ToString() + ",'" + row[1]?.ToString() + "','" + row[2]?.ToString() + "','" + row[3]?.ToString() + "','" + row[4]?.ToString() + "','" + row[5]?.ToString() + "','" + row[6].ToString().Replace("'", "''") + "', '" + row[7]?.ToString() + "', '" + row[8].ToString().Replace("'", "''").Trim() + "', '" + row[9].ToString().Replace("'", "''").Trim() + "', '" + row[10].ToString().Replace("'", "''").Trim() + "', '" + row[11]?.ToString() + "', '" + row[12]?.ToString() + "','" + row[13]?.ToString() + "','" + row[14]?.ToString() + "','" + row[15].ToString().Replace("'", "''") + "','" + row[16].ToString().Replace("'", "''") + "','" + row[17].ToString().Replace("'", "''") + "');\n ";
+                        cmd = new SQLiteCommand("INSERT INTO `t_template_daily_report` values (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12, @p13, @p14, @p15, @p16, @p17);", conn.thisConnection);
+                        for (int i = 0; i < 18; i++)
+                            cmd.Parameters.AddWithValue("@p" + i, i >= 8 && i <= 10 ? row[i].ToString().Trim() : row[i]);
+                        cmd.Transaction = sqlTransaction;
+                        cmd.ExecuteNonQuery();
                     }
                 }
-                cmd = new SQLiteCommand(str, conn.thisConnection);
-                cmd.Transaction = sqlTransaction;
-                cmd.ExecuteNonQuery();
                 //mark old data as loaded and not to be loaded again.
                 cmd = new SQLiteCommand("CREATE TABLE IF NOT EXISTS data_loaded ( isloaded INTEGER DEFAULT 0 ) ; insert into data_loaded(isloaded) values(1);", conn.thisConnection);
                 cmd.Transaction = sqlTransaction;

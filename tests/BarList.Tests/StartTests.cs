@@ -50,12 +50,12 @@ namespace BarList.Tests
                 new SQLiteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.sql")) + @"
                     insert into t_list values (1, @recent, 'Tower', 'Dana', 'east', @lastMonth, 1, 1), (2, 'Two years old', 'Mall', 'Dana', '', @twoYearsAgo, 1, 1);
                     insert into t_bars (oid, barid, shapeid, name, nickname, steeltype, diameter, quantity, totalweight, totallength, function, project, element, location, remark, date, user, picture, note, list, bendings, diameter2, bareimage)
-                      values (1, 1, 1, 'T1', '1 11', 1, 12, 10, 22.2, 25, '', '', 'slab', 'Floor 1', 'it''s bent', @lastMonth, 1, x'00', 'top', 1, '250', 12, x'01'),
+                      values (1, 1, 1, 'T1', '1 11', 1, 12, 10, 22.2, 25, '', '', 'slab', 'Ra''anana', 'it''s bent', @lastMonth, 1, x'00', 'top', 1, '250', 12, x'01'),
                              (2, 1, 1, 'W1', '1 11', 1, 10, 5, 3.1, 5, '', '', 'wall', 'Floor 1', '', @twoYearsAgo, 1, x'00', '', 2, '100', 10, x'01');
                     insert into t_bar_parameters (barid, shapeid, parameter, value, type, x, y) values (1, 1, 'a', '250', 1, 60, 30), (2, 1, 'a', '100', 1, 60, 30);
                     insert into t_templates values (1, 'P-7', 'Harbor', 'Build Co', 'Avi', '2026-09-01', 1, 'Haifa');
                     insert into t_template_daily_report (projectID, reportDate, weather, siteConditions, status, remarks, no_of_emp, tools_remark, done_today, leaderComments, temperature, postingDate, usercode, workHours, natureOfExceptions, safetyRemark, materialsRemark)
-                      values (1, @lastMonth, 1, 11, 21, 'forms', 12, '', 'slab', '', '20', @lastMonth, 1, '8', '', '', ''), (1, @twoYearsAgo, 2, 12, 22, 'rain', 3, '', 'none', '', '12', @twoYearsAgo, 1, '8', '', '', '');", conn)
+                      values (1, @lastMonth, 1, 11, 21, 'forms', 12, '', 'slab', '', '20', @lastMonth, 1, 'till 4 o''clock', '', '', ''), (1, @twoYearsAgo, 2, 12, 22, 'rain', 3, '', 'none', '', '12', @twoYearsAgo, 1, '8', '', '', '');", conn)
                 {
                     Parameters = { new SQLiteParameter("@recent", recentList), new SQLiteParameter("@lastMonth", DateTime.Now.AddMonths(-1).ToString("yyyy-MM-dd")), new SQLiteParameter("@twoYearsAgo", DateTime.Now.AddYears(-2).ToString("yyyy-MM-dd")) }
                 }.ExecuteNonQuery();
@@ -78,7 +78,7 @@ namespace BarList.Tests
                 }
                 Assert.False(File.Exists(old));
                 Assert.Equal("Recent 1", Db.Scalar("select group_concat(list) from t_list"));
-                Assert.Equal("1|1|it's bent|a|250", Db.Scalar("select group_concat(b.oid || '|' || b.list || '|' || b.remark || '|' || p.parameter || '|' || p.value) from t_bars b join t_bar_parameters p on p.barid = b.oid"));
+                Assert.Equal("1|1|Ra'anana|it's bent|a|250", Db.Scalar("select group_concat(b.oid || '|' || b.list || '|' || b.location || '|' || b.remark || '|' || p.parameter || '|' || p.value) from t_bars b join t_bar_parameters p on p.barid = b.oid"));
                 Assert.Equal(1L, Db.Scalar("select count(*) from t_templates"));
                 Assert.Equal(2L, Db.Scalar("select count(*) from t_template_daily_report"));
                 Assert.Equal(1L, Db.Scalar("select count(*) from data_loaded"));
