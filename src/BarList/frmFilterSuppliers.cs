@@ -208,7 +208,7 @@ namespace BarList
                 SQLiteDataAdapter dataAdap = new SQLiteDataAdapter(query, conn.thisConnection);
                 DataSet ds = new DataSet();
                 dataAdap.Fill(ds, "table");
-                locations = new Dictionary<string, string>();
+                locations = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                 if (ds.Tables[0].Rows.Count > 0)
                 {
                     foreach (DataRow dr in ds.Tables[0].Rows)
@@ -286,7 +286,7 @@ namespace BarList
                                 mod.Name = fields[0].ToString().Replace("\"", "").Trim();
                                 DateTime.TryParseExact(fields[5].ToString().TrimStart(',').Trim().Replace("\"", "").Replace(".", "/"), formats, new System.Globalization.CultureInfo("en-GB"), System.Globalization.DateTimeStyles.None, out expiryDate);
                                 mod.Bendings = expiryDate < DateTime.Now ? "" : fields[1].ToString().TrimStart(',').Trim();
-                                mod.Location = fields[2].ToString().Replace("\"", "").TrimStart(',').Trim().Replace("'", "''");
+                                mod.Location = fields[2].ToString().Replace("\"", "").TrimStart(',').Trim();
                                 mod.Project = fields[3].ToString().Replace("\"", "").TrimStart(',').Trim();
                                 mod.Shapeid = fields[4].ToString().Replace("\"", "").TrimStart(',').Trim();
                                 mod.Element = fields[5].ToString().Replace("\"", "").TrimStart(',').Trim();
@@ -373,9 +373,8 @@ namespace BarList
                                         {
                                             try
                                             {
-                                                WebClient client = new WebClient();
-                                                client.DownloadFile(DOWNLOAD_PATH_IMAGE + mod.Image, Path.Combine(Application.StartupPath, "image", mod.Image));
-                                                client.Dispose();
+                                                using (WebClient client = new WebClient())
+                                                    client.DownloadFile(DOWNLOAD_PATH_IMAGE + mod.Image, Path.Combine(Application.StartupPath, "image", mod.Image));
                                             }
                                             catch
                                             {
@@ -459,7 +458,7 @@ namespace BarList
 
                                 mod.Name = fields[0].ToString().Replace("\"", "").Trim();
                                 mod.Bendings = fields[1].ToString().Replace("\"", "").TrimStart(',').Trim().Replace("'", "''");
-                                mod.Location = fields[2].ToString().Replace("\"", "").TrimStart(',').Trim().Replace("'", "''");
+                                mod.Location = fields[2].ToString().Replace("\"", "").TrimStart(',').Trim();
                                 mod.Project = fields[3].ToString().Replace("\"", "").TrimStart(',').Trim();
                                 mod.Shapeid = fields[4].ToString().Replace("\"", "").TrimStart(',').Trim();
                                 mod.Element = fields[5].ToString().Replace("\"", "").TrimStart(',').Trim();
@@ -502,9 +501,8 @@ namespace BarList
                                         {
                                             try
                                             {
-                                                WebClient client = new WebClient();
-                                                client.DownloadFile(DOWNLOAD_PATH_IMAGE + mod.Diameter2, Path.Combine(Application.StartupPath, "image", mod.Diameter2));
-                                                client.Dispose();
+                                                using (WebClient client = new WebClient())
+                                                    client.DownloadFile(DOWNLOAD_PATH_IMAGE + mod.Diameter2, Path.Combine(Application.StartupPath, "image", mod.Diameter2));
                                             }
                                             catch
                                             {
@@ -862,12 +860,12 @@ namespace BarList
                     string yp;
                     string[] loc = cmbLocation.SelectedValue.ToString().Split('|');
                     double distance = 0;
-                    xp = loc[1];
-                    yp = loc[2];
                     copyDics = new Dictionary<string, model>();
                     copyDicsTemp = new Dictionary<string, model>();
                     try
                     {
+                        xp = loc[1];
+                        yp = loc[2];
                         if (txtSearch.Text.Trim().Length > 0)
                         {
                             copyDicsTemp = Suppliers
@@ -1132,6 +1130,7 @@ namespace BarList
 
         private void dgbProduct_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (pbImage.Image != null) pbImage.Image.Dispose();
             pbImage.Image = null;
             if (dgbProduct.RowCount > 0)
             {
@@ -1170,6 +1169,7 @@ namespace BarList
 
         private void dgbProduct_SelectionChanged(object sender, EventArgs e)
         {
+            if (pbImage.Image != null) pbImage.Image.Dispose();
             pbImage.Image = null;
             if (dgbProduct.RowCount > 0)
             {
@@ -1362,7 +1362,7 @@ namespace BarList
                         {
                             try
                             {
-                                DataGridViewTextBoxCell cell1 = (DataGridViewTextBoxCell)dgvSearch.Rows[dgvSearch.CurrentCell.RowIndex - 1].Cells[1];
+                                DataGridViewTextBoxCell cell1 = (DataGridViewTextBoxCell)dgvSearch.Rows[Math.Max(dgvSearch.CurrentCell.RowIndex - 1, 0)].Cells[1];
                                 if (dgvSearch.CurrentCell.RowIndex == dgvSearch.RowCount - 1)
                                     cell1 = (DataGridViewTextBoxCell)dgvSearch.Rows[dgvSearch.CurrentCell.RowIndex].Cells[1];
                                 if (cell1.Value != null && cell1.Value.ToString().Length > 0)
@@ -1565,6 +1565,7 @@ namespace BarList
 
         private void dgvPrice_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (pbImage.Image != null) pbImage.Image.Dispose();
             pbImage.Image = null;
             if (dgvPrice.RowCount > 0)
             {
@@ -1650,6 +1651,7 @@ namespace BarList
                         {
                             lnkLblInfo.Text = LanguageKeys["lblPriceSource"] + " - " + (cell1.Value == null ? "" : cell1.Value.ToString());
                         }
+                        if (pbImage.Image != null) pbImage.Image.Dispose();
                         pbImage.Image = null;
                         try
                         {
@@ -1674,6 +1676,7 @@ namespace BarList
                         {
                             lnkLblInfo.Text = LanguageKeys["lblPriceSource"] +" - "+ (cell1.Value==null?"":cell1.Value.ToString());
                         }
+                        if (pbImage.Image != null) pbImage.Image.Dispose();
                         pbImage.Image = null;
                         try
                         {

@@ -80,13 +80,29 @@ namespace BarList.Tests
                 Ui.SetText(form, "txtSearch", "rebar");
                 Ui.Click(form, "btnGO");
                 DataGridView grid = Ui.Get<DataGridView>(form, "dgbProduct");
-                Assert.Equal(new[] { "S2|Center Rebar", "S4|National Steel" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value).ToArray());
+                // Jaffa Rebar has no coordinates of its own: it stands at its location's, Tel Aviv's
+                Assert.Equal(new[] { "S2|Center Rebar", "S6|Jaffa Rebar", "S4|National Steel" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value).ToArray());
                 Assert.Equal(Path.Combine(programDir, "image", "center.png"), grid.Rows[0].Cells[5].Value);
                 Assert.NotNull(Ui.Get<PictureBox>(form, "pbImage").Image);
 
                 Ui.SetText(form, "txtDistance", "");
                 Ui.Click(form, "btnGO");
                 Assert.Equal("Please provide a distance", ui.Messages.Last());
+
+                // Enter on the one product that the search text leaves takes it
+                Ui.SetText(form, "txtSearch", "wi");
+                DataGridView products = Ui.Get<DataGridView>(form, "dgvSearch");
+                products.CurrentCell = products.Rows[0].Cells[1];
+                Ui.Call(form, "dgvSearch_KeyPress", products, new KeyPressEventArgs((char)Keys.Return));
+                Assert.Equal("wire", Ui.Get<TextBox>(form, "txtSearch").Text);
+
+                // a location that matches nothing leaves its placeholder, which finds no supplier
+                location.Text = "Nowhere";
+                Ui.Call(form, "cmbLocation_TextUpdate", location, EventArgs.Empty);
+                location.SelectedIndex = 0;
+                Ui.SetText(form, "txtDistance", "30");
+                Ui.Click(form, "btnGO");
+                Assert.Equal(0, grid.Rows.Count);
                 form.Close();
             }
         }
