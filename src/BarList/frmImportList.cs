@@ -165,6 +165,9 @@ namespace BarList
                     Load_diameter("select barsize diameter, mass from t_weight where unit = " + unit.ToString());
                     Load_steel("select lower(steelType) steelType, id from t_steel");
                     models = loadExcel();
+                    //the Excel objects that loadExcel or loadExcelList used are released once they have returned
+                    GC.Collect();
+                    GC.WaitForPendingFinalizers();
                     if (models == null)
                     {
                         if (allParameters == null)
@@ -222,8 +225,9 @@ namespace BarList
                                         byte[] bareimg = (byte[])ds.Tables[0].Rows[0]["bareimage"];
                                         Bitmap bbi = null;
                                         using (MemoryStream ms = new MemoryStream(bareimg))
+                                        using (Bitmap source = new Bitmap(ms))
                                         {
-                                            bbi = new Bitmap(ms);
+                                            bbi = new Bitmap(source);
                                         }
                                         using (Graphics g = Graphics.FromImage(bbi))
                                         {
@@ -246,6 +250,7 @@ namespace BarList
                                 ImageConverter converter = new ImageConverter();
                                 if (bi != null) arr = (byte[])converter.ConvertTo(bi, typeof(byte[]));
                                 else arr = null;
+                                if (bi != null) bi.Dispose();
                                 cmd = new SQLiteCommand(query, conn.thisConnection);
                                 cmd.Parameters.AddWithValue("@barid", r.ItemNumber);
                                 cmd.Parameters.AddWithValue("@steeltype", r.Nickname);
@@ -522,6 +527,7 @@ namespace BarList
                         }
                         catch
                         {
+                            throw;
                         }
                     }
                     else
@@ -543,10 +549,12 @@ namespace BarList
                 return null;
             }
             List<model> bars = new List<model>();
+            Excel.Application excel = null;
+            Excel.Workbook workbook = null;
             try
             {
-                Excel.Application excel = new Excel.Application();
-                Excel.Workbook workbook = excel.Workbooks.Open(lblImport.Text.Trim());
+                excel = new Excel.Application();
+                workbook = excel.Workbooks.Open(lblImport.Text.Trim());
                 Excel.Range region = ((Excel.Range)((Excel.Worksheet)workbook.Worksheets[1]).Cells[1, 1]).CurrentRegion;
                 for (int row = 2; row <= region.Rows.Count; row++)
                 {
@@ -558,13 +566,18 @@ namespace BarList
                     bar.Bendings = cellText(region, row, 5);
                     bars.Add(bar);
                 }
-                workbook.Close(false, Type.Missing, Type.Missing);
-                excel.Quit();
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, LanguageKeys["BarList"], MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
+            }
+            finally
+            {
+                if (workbook != null)
+                    workbook.Close(false, Type.Missing, Type.Missing);
+                if (excel != null)
+                    excel.Quit();
             }
             return bars;
         }
@@ -574,47 +587,55 @@ namespace BarList
             List<model> al = new List<model>();
             allParameters = new List<model>();
             Excel.Application excel = new Excel.Application();
-            Excel.Workbook workbook = excel.Workbooks.Open(lblImport.Text.Trim());
-            Excel.Range bars = ((Excel.Range)((Excel.Worksheet)workbook.Worksheets[2]).Cells[1, 1]).CurrentRegion;
-            for (int row = 2; row <= bars.Rows.Count; row++)
+            Excel.Workbook workbook = null;
+            try
             {
-                model b = new model();
-                b.Oid = cellText(bars, row, 1);
-                b.ItemNumber = cellText(bars, row, 2);
-                b.Shapeid = cellText(bars, row, 3);
-                b.Name = cellText(bars, row, 4);
-                b.Nickname = cellText(bars, row, 5);
-                b.Steeltype = cellText(bars, row, 6);
-                b.Diameter = cellText(bars, row, 7);
-                b.Quantity = cellText(bars, row, 8);
-                b.Totalweight = cellText(bars, row, 9);
-                b.Totallength = cellText(bars, row, 10);
-                b.Function = cellText(bars, row, 11);
-                b.Project = cellText(bars, row, 12);
-                b.Element = cellText(bars, row, 13);
-                b.Location = cellText(bars, row, 14);
-                b.Remark = cellText(bars, row, 15);
-                b.Note = cellText(bars, row, 18);
-                b.Bendings = cellText(bars, row, 20);
-                b.Diameter2 = cellText(bars, row, 21);
-                al.Add(b);
+                workbook = excel.Workbooks.Open(lblImport.Text.Trim());
+                Excel.Range bars = ((Excel.Range)((Excel.Worksheet)workbook.Worksheets[2]).Cells[1, 1]).CurrentRegion;
+                for (int row = 2; row <= bars.Rows.Count; row++)
+                {
+                    model b = new model();
+                    b.Oid = cellText(bars, row, 1);
+                    b.ItemNumber = cellText(bars, row, 2);
+                    b.Shapeid = cellText(bars, row, 3);
+                    b.Name = cellText(bars, row, 4);
+                    b.Nickname = cellText(bars, row, 5);
+                    b.Steeltype = cellText(bars, row, 6);
+                    b.Diameter = cellText(bars, row, 7);
+                    b.Quantity = cellText(bars, row, 8);
+                    b.Totalweight = cellText(bars, row, 9);
+                    b.Totallength = cellText(bars, row, 10);
+                    b.Function = cellText(bars, row, 11);
+                    b.Project = cellText(bars, row, 12);
+                    b.Element = cellText(bars, row, 13);
+                    b.Location = cellText(bars, row, 14);
+                    b.Remark = cellText(bars, row, 15);
+                    b.Note = cellText(bars, row, 18);
+                    b.Bendings = cellText(bars, row, 20);
+                    b.Diameter2 = cellText(bars, row, 21);
+                    al.Add(b);
+                }
+                Excel.Range parameters = ((Excel.Range)((Excel.Worksheet)workbook.Worksheets[1]).Cells[1, 1]).CurrentRegion;
+                for (int row = 2; row <= parameters.Rows.Count; row++)
+                {
+                    model b = new model();
+                    b.Oid = cellText(parameters, row, 1);
+                    b.ItemNumber = cellText(parameters, row, 2);
+                    b.Shapeid = cellText(parameters, row, 3);
+                    b.Name = cellText(parameters, row, 4);
+                    b.Nickname = cellText(parameters, row, 5);
+                    b.Steeltype = cellText(parameters, row, 6);
+                    b.Diameter = cellText(parameters, row, 7);
+                    b.Quantity = cellText(parameters, row, 8);
+                    allParameters.Add(b);
+                }
             }
-            Excel.Range parameters = ((Excel.Range)((Excel.Worksheet)workbook.Worksheets[1]).Cells[1, 1]).CurrentRegion;
-            for (int row = 2; row <= parameters.Rows.Count; row++)
+            finally
             {
-                model b = new model();
-                b.Oid = cellText(parameters, row, 1);
-                b.ItemNumber = cellText(parameters, row, 2);
-                b.Shapeid = cellText(parameters, row, 3);
-                b.Name = cellText(parameters, row, 4);
-                b.Nickname = cellText(parameters, row, 5);
-                b.Steeltype = cellText(parameters, row, 6);
-                b.Diameter = cellText(parameters, row, 7);
-                b.Quantity = cellText(parameters, row, 8);
-                allParameters.Add(b);
+                if (workbook != null)
+                    workbook.Close(false, Type.Missing, Type.Missing);
+                excel.Quit();
             }
-            workbook.Close(false, Type.Missing, Type.Missing);
-            excel.Quit();
             return insertImportListIntoDB(al, allParameters);
         }
         private static string cellText(Excel.Range range, int row, int column)
@@ -683,8 +704,9 @@ namespace BarList
                                 byte[] barbyteimg = (byte[])ds.Tables[0].Rows[0]["bareimage"];
                                 Bitmap barb = null;
                                 using (MemoryStream ms = new MemoryStream(barbyteimg))
+                                using (Bitmap source = new Bitmap(ms))
                                 {
-                                    barb = new Bitmap(ms);
+                                    barb = new Bitmap(source);
                                 }
                                 using (Graphics g = Graphics.FromImage(barb))
                                 {
@@ -727,6 +749,8 @@ namespace BarList
                             arr = (byte[])converter.ConvertTo(bi, typeof(byte[]));
                         else
                             arr = null;
+                        if (bi != null)
+                            bi.Dispose();
 
                         cmd = new SQLiteCommand(query, conn.thisConnection);
                         cmd.Parameters.AddWithValue("@barid", bar.ItemNumber);

@@ -119,7 +119,7 @@ namespace BarList.Tests
         }
     
         // each import that fails stays on the import form, with a message for an error, and makes no list: a straight bar
-        // of an unknown steel type; a one-sheet workbook taken for one with shapes; a CSV bar whose parameter has no x; a CSV of no bars
+        // of an unknown steel type; a one-sheet workbook taken for one with shapes; a CSV bar whose parameter has no x; a CSV row cut short; a CSV of no bars
         [Fact]
         public void ImportThatFailsMakesNoList()
         {
@@ -129,6 +129,7 @@ namespace BarList.Tests
                 (() => StraightBars("B500", "S235"), false, 1),
                 (() => StraightBars("B500", "b400"), true, 1),
                 (() => { File.WriteAllText(badCsv, "header\n" + string.Join(",", Enumerable.Range(0, 36).Select(i => i == 34 ? "" : "1")) + "\n"); return badCsv; }, true, 1),
+                (() => { File.WriteAllText(badCsv, "header\n" + string.Join(",", Enumerable.Range(0, 20).Select(i => "1")) + "\n"); return badCsv; }, true, 1),
                 (() => { File.WriteAllText(emptyCsv, "header\n"); return emptyCsv; }, true, 0)
             };
             foreach (var import in imports)
