@@ -64,9 +64,10 @@ namespace BarList
                 conn.thisConnection.Close();
                 dgvBars.DataSource = ds.Tables["bars"];
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 if (conn.thisConnection.State == ConnectionState.Open) conn.thisConnection.Close();
+                MessageBox.Show(ex.Message, LanguageKeys["BarList"], MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

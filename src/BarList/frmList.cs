@@ -91,9 +91,10 @@ namespace BarList
                 conn.thisConnection.Close();
                 dgvLists.DataSource = ds.Tables["lists"];
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 if (conn.thisConnection.State == ConnectionState.Open) conn.thisConnection.Close();
+                MessageBox.Show(ex.Message, LanguageKeys["BarList"], MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

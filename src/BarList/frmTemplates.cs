@@ -49,9 +49,10 @@ namespace BarList
                 conn.thisConnection.Close();
                 dgvProjects.DataSource = ds.Tables["projects"];
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 if (conn.thisConnection.State == ConnectionState.Open) conn.thisConnection.Close();
+                MessageBox.Show(ex.Message, LanguageKeys["BarList"], MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -68,12 +69,13 @@ namespace BarList
                 conn.thisConnection.Close();
                 foreach (DataRow row in ds.Tables["lookup"].Rows)
                 {
-                    frmTemplateXLS.templateLookupDic.Add(row["id"].ToString(), rptLanguageKeys[row["value"].ToString()]);
+                    frmTemplateXLS.templateLookupDic.Add(row["id"].ToString(), rptLanguageKeys.ContainsKey(row["value"].ToString()) ? rptLanguageKeys[row["value"].ToString()] : row["value"].ToString());
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 if (conn.thisConnection.State == ConnectionState.Open) conn.thisConnection.Close();
+                MessageBox.Show(ex.Message, LanguageKeys["BarList"], MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             frmTemplateXLS.user = user;
             frmTemplateXLS.lang = lang;
