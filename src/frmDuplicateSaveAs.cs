@@ -553,6 +553,10 @@ namespace BarList
                     System.Diagnostics.Process.Start("explorer.exe", args);
                     this.Close();
                 }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    //the file is written; only explorer could not be started to show it
+                }
                 catch (Exception err2)
                 {
                     if (conn.thisConnection.State == System.Data.ConnectionState.Open)
