@@ -34,7 +34,7 @@ namespace BarList.Tests
                   .When<frmBars>(f => { barsTitle = Ui.Get<Label>(f, "lblListName").Text; f.Close(); })
                   .When<frmList>(f => { shown = GridLists(f); Ui.Click(f, "btnExit"); });
                 Ui.Click(menu, "btnChooseBarlist");
-                Assert.True(menu.IsDisposed);
+                ui.Until(() => menu.IsDisposed);  // the menu closes itself from its message queue
             }
             Assert.Equal(new[] { "Wall W2" }, shown);
             Assert.Equal("List: Wall W2", barsTitle);

@@ -44,7 +44,7 @@ namespace BarList.Tests
               .When<frmTemplateXLS>(f => { again(f); Ui.Click(f, "btnExit"); })
               .When<frmTemplates>(f => Ui.Click(f, "btnExit"));
             Ui.Click(menu, "btnTemplate");
-            Assert.True(menu.IsDisposed);
+            ui.Until(() => menu.IsDisposed);  // the menu closes itself from its message queue
         }
 
         [Fact]

@@ -64,6 +64,8 @@ namespace BarList.Tests
                 if (!form.Visible || form.IsDisposed) continue;
                 if (form.GetType().Name == "MessageBoxForm")
                 {
+                    // a box already answered (its text taken) may still show until its click is handled
+                    if (form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form) == null) return;
                     Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
                     form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, null);
                     Button[] buttons = Get<Button[]>(form, "buttons");
@@ -75,9 +77,9 @@ namespace BarList.Tests
             if (stepPending) return;
             if (steps.Count > 0)
             {
-                // the form on top, once it is of the step's type
+                // the form on top, once it is of the step's type and no longer held by a modal dialog it opened
                 Form target = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !f.IsDisposed);
-                if (target != null && steps[0].type.IsInstanceOfType(target))
+                if (target != null && steps[0].type.IsInstanceOfType(target) && target.Enabled)
                 {
                     var step = steps[0];
                     steps.RemoveAt(0);
