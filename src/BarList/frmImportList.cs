@@ -276,7 +276,8 @@ namespace BarList
                     }
                     catch (Exception ex)
                     {
-                        trns.Rollback();
+                        if (trns != null)
+                            trns.Rollback();
                         MessageBox.Show(ex.Message, "Error");
                     }
                     finally
@@ -797,7 +798,8 @@ namespace BarList
             }
             catch (Exception ex)
             {
-                trns.Rollback();
+                if (trns != null)
+                    trns.Rollback();
                 MessageBox.Show(ex.Message, "Error");
                 return null;
             }
